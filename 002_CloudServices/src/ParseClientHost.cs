@@ -1,0 +1,1195 @@
+using Newtonsoft.Json.Linq;
+using Parse;
+using Parse.Abstractions.Infrastructure;
+using Parse.Infrastructure;
+using Resources.Strings;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+namespace CloudServices
+{
+    /// <summary>
+    /// Base for a host that owns the Parse connection. A subclass supplies the application id,
+    /// server address, key, bundle id and cache prefix. Every call below goes through the shared
+    /// ParseClient.Instance rather than through a field of this object.
+    /// </summary>
+    public abstract class ParseClientHost
+    {
+        /// <summary>
+        /// Only SubmitReportAsync, SubmitProfileAsync and GetPresetRecordAsync compare against this
+        /// field. The other calls test a literal 0, so changing this value does not affect them.
+        /// </summary>
+        public static int SuccessCode = 0;
+        /// <summary>
+        /// Every key and name is resolved once, during type initialization, in textual order. The
+        /// fields are not readonly, so a reassignment changes all later requests and parsing.
+        /// </summary>
+        public static string VersionClassName = StringTable.GetString211(), SettingsKey = StringTable.GetString212(), AuxiliaryKey = StringTable.GetString213();
+        public static string LinkAccountFunctionName = StringTable.GetString214(), GetConfigFunctionName = StringTable.GetString215(), RegisterDeviceFunctionName = StringTable.GetString216();
+        public static string SettingsFunctionName = StringTable.GetString217(), VerifyFunctionName = StringTable.GetString218(), GetItemListFunctionName = StringTable.GetString219();
+        public static string SubmitReportFunctionName = StringTable.GetString220(), SubmitProfileFunctionName = StringTable.GetString221(), GetFeedFunctionName = StringTable.GetString222();
+        public static string GetStatusFunctionName = StringTable.GetString223(), GetProfileFunctionName = StringTable.GetString224(), GetMessageFunctionName = StringTable.GetString225();
+        public static string GetRankFunctionName = StringTable.GetString226(), GetTokenFunctionName = StringTable.GetString227(), GetRecordsFunctionName = StringTable.GetString228();
+        public static string ListItemsFunctionName = StringTable.GetString229(), ValidateSessionFunctionName = StringTable.GetString230(), GetPresetFunctionName = StringTable.GetString231(), LookupFunctionName = StringTable.GetString232();
+        public static string SubscribeFunctionName = StringTable.GetString233(), TypeKey = StringTable.GetString114(), NameKey = StringTable.GetString234();
+        public static string VersionNameKey = StringTable.GetString111(), VersionCodeKey = StringTable.GetString112(), LinkKey = StringTable.GetString235();
+        public static string OrderKey = StringTable.GetString236();
+        public static string EmailKey = StringTable.GetString126(), FullNameKey = StringTable.GetString127();
+        public static string DescriptionKey = StringTable.GetString125(), ContactKey = StringTable.GetString128();
+        public static string DeviceKey = StringTable.GetString237();
+        public static string CodeKey = StringTable.GetString130(), StateKey = StringTable.GetString238();
+        public static string CountKey = StringTable.GetString239(), CommentKey = StringTable.GetString240();
+        public static string LanguageKey = StringTable.GetString117();
+        public static string PlatformKey = StringTable.GetString241();
+        public static string PresetClassName = StringTable.GetString242(), RecordClassName = StringTable.GetString243(), PresetCategoryClassName = StringTable.GetString244();
+        public static string CategoryClassName = StringTable.GetString245(), TitleKey = StringTable.GetString246();
+        public static string DetailKey = StringTable.GetString247();
+        public static string ParentKey = StringTable.GetString248(), LevelKey = StringTable.GetString249();
+        public static string IndexKey = StringTable.GetString250();
+        public static string ValueKey = StringTable.GetString251(), UnitKey = StringTable.GetString252();
+        public static string AmountKey = StringTable.GetString253();
+        public static string ImageKey = StringTable.GetString254(), IconKey = StringTable.GetString255();
+        public static string CategoryKey = StringTable.GetString256();
+        public static string TagKey = StringTable.GetString257(), ItemIdKey = StringTable.GetString258();
+        public static string ItemNameKey = StringTable.GetString259();
+        public static string ItemTypeKey = StringTable.GetString260(), ItemDescriptionKey = StringTable.GetString261();
+        public static string ItemImageKey = StringTable.GetString262();
+        public static string ItemCountKey = StringTable.GetString263(), ItemPriceKey = StringTable.GetString264();
+        public static string ItemCodeKey = StringTable.GetString265();
+        public static string SummaryKey = StringTable.GetString266(), ObjectIdKey = StringTable.GetString267();
+        public static string CreatedAtKey = StringTable.GetString268();
+        public static string StartTimeKey = StringTable.GetString269(), EndTimeKey = StringTable.GetString270();
+        public static string DataKey = StringTable.GetString271();
+        public static string ScoreKey = StringTable.GetString272(), ResultCodeKey = StringTable.GetString273();
+        public static string ResultTextKey = StringTable.GetString274();
+        /// <summary>
+        /// SortOrderKey resolves to the same StringTable entry as OrderKey, so both name one field.
+        /// </summary>
+        public static string ContentKey = StringTable.GetString275(), SortOrderKey = StringTable.GetString236();
+        public static string HistoryKey = StringTable.GetString276();
+        public static string FlagKey = StringTable.GetString277(), OptionKey = StringTable.GetString278();
+        public static string RatioKey = StringTable.GetString279();
+        public static string StepKey = StringTable.GetString280(), AttemptsKey = StringTable.GetString281();
+        public static string MultiplierKey = StringTable.GetString282();
+        public static string DurationKey = StringTable.GetString283(), BonusKey = StringTable.GetString284();
+        public static string RemarkKey = StringTable.GetString285();
+        public static string LabelKey = StringTable.GetString286(), ColorKey = StringTable.GetString287();
+        public static string UpdatedTimeKey = StringTable.GetString288();
+        public static string ExpiryKey = StringTable.GetString289(), QuotaKey = StringTable.GetString290();
+        public static string UserEmailKey = StringTable.GetString291();
+        public static string UserFirstNameKey = StringTable.GetString292(), UserLastNameKey = StringTable.GetString293();
+        public static string RankKey = StringTable.GetString294();
+        /// <summary>
+        /// StatusLinkKey resolves to the same StringTable entry as LinkKey.
+        /// </summary>
+        public static string StatusLinkKey = StringTable.GetString235(), SessionTokenKey = StringTable.GetString295();
+        public static string MessageKey = StringTable.GetString296(), AccountKey = StringTable.GetString297();
+        public static string SecretKey = StringTable.GetString298();
+        public static string RecordsKey = StringTable.GetString299(), RecordIdKey = StringTable.GetString300();
+        public static string RecordNameKey = StringTable.GetString301();
+        public static string GroupKey = StringTable.GetString115(), EntriesKey = StringTable.GetString302();
+        public static string EntryNameKey = StringTable.GetString303();
+        public static string EntryValueKey = StringTable.GetString304(), ItemsKey = StringTable.GetString305();
+        public static string EntryCountKey = StringTable.GetString306(), ResultKey = StringTable.GetString307();
+        public static string CreatedTimeKey = StringTable.GetString308(), LevelValueKey = StringTable.GetString309();
+
+        /// <summary>
+        /// These five are called from the base constructor, before any subclass constructor body
+        /// has run. Overrides must not depend on subclass fields that the subclass constructor
+        /// assigns.
+        /// </summary>
+        public abstract string GetApplicationId();
+        public abstract string GetServerUri();
+        public abstract string GetApplicationKey();
+        public abstract string GetBundleId();
+        public abstract string GetCacheFilePrefix();
+
+        /// <summary>
+        /// Reads all subclass values first, then builds the service hub and client in one pass.
+        /// Nothing is cached on the instance itself.
+        /// </summary>
+        public ParseClientHost()
+        {
+            string applicationId = GetApplicationId();
+            string serverUri = GetServerUri();
+            string applicationKey = GetApplicationKey();
+            string bundleId = GetBundleId();
+            // The cache path is prefix + bundle id + a fixed suffix, so hosts with different
+            // bundle ids keep separate cache files.
+            string cacheUri = (GetCacheFilePrefix() + bundleId + StringTable.GetString207());
+            var serviceHub = new LateInitializedMutableServiceHub();
+            var serviceHubMutators = new IServiceHubMutator[]
+            {
+                new MetadataMutator
+                {
+                    // TimeZone reports the standard-time name even while daylight saving time is
+                    // in effect.
+                    EnvironmentData = new EnvironmentData
+                    {
+                        OSVersion = Environment.OSVersion.VersionString,
+                        Platform = StringTable.GetString208(),
+                        TimeZone = TimeZoneInfo.Local.StandardName
+                    },
+                    HostManifestData = new HostManifestData
+                    {
+                        Name = StringTable.GetString209(),
+                        Identifier = bundleId,
+                        ShortVersion = StringTable.GetString210(),
+                        Version = StringTable.GetString210()
+                    }
+                },
+                new AbsoluteCacheLocationMutator { CustomAbsoluteCacheFilePath = cacheUri }
+            };
+            // Publicize makes this client the process-wide ParseClient.Instance. Constructing a
+            // second host redirects every existing host to the new connection.
+            new ParseClient(serverUri, applicationId, applicationKey, serviceHub, serviceHubMutators).Publicize();
+        }
+        /// <summary>
+        /// Runs the type-1 lookup only for its effect and always reports 0. Failures are never
+        /// surfaced because GetLatestObjectAsync swallows them.
+        /// </summary>
+        public async Task<int> InitializeAsync()
+        {
+            await GetLatestObjectAsync(1);
+            return 0;
+        }
+
+        /// <summary>
+        /// Fetches the single row of the given type with the highest version code. On no row or any
+        /// failure the caller gets the fresh cp, never null.
+        /// </summary>
+        public async Task<cp> GetLatestObjectAsync(int type)
+        {
+            cp latest = new cp();
+            try
+            {
+                ParseObject final = await ParseClient.Instance.GetQuery(VersionClassName).WhereEqualTo(TypeKey, type).OrderByDescending(VersionCodeKey).FirstAsync();
+                if (final != null)
+                {
+                    // Get<T> throws when a column is missing. Fields assigned before that point
+                    // stay set, so the returned cp can be partly filled.
+                    latest.akq = final.Get<string>(SubscribeFunctionName);
+                    latest.akr = final.Get<int>(TypeKey);
+                    latest.aks = final.Get<string>(VersionNameKey);
+                    latest.akt = final.Get<int>(VersionCodeKey);
+                    latest.aku = final.Get<string>(LinkKey);
+                    latest.akv = final.Get<int>(OrderKey);
+                }
+                return latest;
+            }
+            catch (Exception ex)
+            {
+            }
+            return latest;
+        }
+
+        /// <summary>
+        /// Never throws once the parameters are built. Any failure comes back as wn = -1 with the
+        /// exception message in wo.
+        /// </summary>
+        public async Task<an> LinkAccountAsync(am request, bool isPrimary)
+        {
+            an result = new an();
+            result.wn = -1;
+            result.wo = StringTable.GetString0();
+            // These Adds run before the try. A null request, or a null in a field that gets
+            // ToString, throws to the caller instead of producing wn = -1.
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add(StringTable.GetString316(), request.wg.ToString());
+            parameters.Add(StringTable.GetString114(), request.wh.ToString());
+            parameters.Add(StringTable.GetString317(), request.wi.ToString());
+            parameters.Add(StringTable.GetString321(), request.wj);
+            parameters.Add(StringTable.GetString322(), request.wk);
+            parameters.Add(StringTable.GetString127(), request.wl);
+            parameters.Add(StringTable.GetString126(), request.wm);
+            // The extra parameter is sent only for non-primary calls. The primary path omits it
+            // entirely rather than sending a false value.
+            if (!isPrimary)
+            {
+                parameters.Add(StringTable.GetString319(), StringTable.GetString196());
+            }
+            try
+            {
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(LinkAccountFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                // Each absent response field falls back to -1 or the StringTable default text, so
+                // a partial reply still fills every field.
+                int resultCode = json.Value<int?>(StringTable.GetString315()) ?? -1;
+                string resultText = json.Value<string>(StringTable.GetString320()) ?? StringTable.GetString0();
+                string userId = json.Value<string>(StringTable.GetString119()) ?? StringTable.GetString0();
+                string userName = json.Value<string>(StringTable.GetString321()) ?? StringTable.GetString0();
+                string password = json.Value<string>(StringTable.GetString322()) ?? StringTable.GetString0();
+                string fullName = json.Value<string>(StringTable.GetString127()) ?? StringTable.GetString0();
+                string sessionToken = json.Value<string>(StringTable.GetString120()) ?? StringTable.GetString0();
+                result.wn = resultCode;
+                result.wo = resultText;
+                result.wp = userId;
+                result.wq = userName;
+                result.wr = password;
+                result.ws = fullName;
+                result.wt = sessionToken;
+                return result;
+            }
+            catch (Exception ex)
+            {
+                // Reset to -1 here because an exception can come after the code was parsed and
+                // assigned.
+                result.wn = -1;
+                result.wo = ex.Message;
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Same request shape and failure contract as LinkAccountAsync, but only the code and text
+        /// are read back.
+        /// </summary>
+        public async Task<co> GetConfigAsync(cn request)
+        {
+            co result = new co();
+            result.ako = -1;
+            result.akp = StringTable.GetString0();
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add(StringTable.GetString316(), request.akh.ToString());
+            parameters.Add(StringTable.GetString114(), request.aki.ToString());
+            parameters.Add(StringTable.GetString317(), request.akj.ToString());
+            parameters.Add(StringTable.GetString321(), request.akk);
+            parameters.Add(StringTable.GetString322(), request.akl);
+            parameters.Add(StringTable.GetString127(), request.akm);
+            parameters.Add(StringTable.GetString126(), request.akn);
+            try
+            {
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetConfigFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(StringTable.GetString315()) ?? -1;
+                string resultText = json.Value<string>(StringTable.GetString320()) ?? StringTable.GetString0();
+                result.ako = resultCode;
+                result.akp = resultText;
+                return result;
+            }
+            catch (Exception ex)
+            {
+                result.ako = -1;
+                result.akp = ex.Message;
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Same pattern as LinkAccountAsync. The parameter adds likewise run outside the try, and
+        /// non-primary calls add the same extra flag.
+        /// </summary>
+        public async Task<al> RegisterDeviceAsync(ak request, bool isPrimary)
+        {
+            Dictionary<string, object> parameters = default;
+            al result = new al();
+            result.wa = -1;
+            result.wb = StringTable.GetString0();
+            parameters = new Dictionary<string, object>();
+            parameters.Add(StringTable.GetString316(), request.vs.ToString());
+            parameters.Add(StringTable.GetString114(), request.vt.ToString());
+            parameters.Add(StringTable.GetString317(), request.vu.ToString());
+            parameters.Add(StringTable.GetString127(), request.vv);
+            parameters.Add(StringTable.GetString126(), request.vw);
+            parameters.Add(StringTable.GetString115(), request.vx);
+            parameters.Add(StringTable.GetString318(), request.vy);
+            parameters.Add(StringTable.GetString117(), request.vz);
+            if (!isPrimary)
+            {
+                parameters.Add(StringTable.GetString319(), StringTable.GetString196());
+            }
+            try
+            {
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(RegisterDeviceFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(StringTable.GetString315()) ?? -1;
+                string resultText = json.Value<string>(StringTable.GetString320()) ?? StringTable.GetString0();
+                string userId = json.Value<string>(StringTable.GetString119()) ?? StringTable.GetString0();
+                string userName = json.Value<string>(StringTable.GetString127()) ?? StringTable.GetString0();
+                string sessionToken = json.Value<string>(StringTable.GetString120()) ?? StringTable.GetString0();
+                // An absent flag reads as 0.
+                int needsToLogin = json.Value<int?>(StringTable.GetString122()) ?? 0;
+                result.wa = resultCode;
+                result.wb = resultText;
+                result.wc = userId;
+                result.wd = userName;
+                result.we = sessionToken;
+                result.wf = needsToLogin;
+                return result;
+            }
+            catch (Exception ex)
+            {
+                result.wa = -1;
+                result.wb = ex.Message;
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// True only for a parsed code of exactly 0. Any other code, a missing code or any
+        /// exception gives false.
+        /// </summary>
+        public async Task<bool> SaveSettingsAsync(Dictionary<string, object> parameters)
+        {
+            try
+            {
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(SettingsFunctionName, parameters);
+                // A null response is replaced by the StringTable default before parsing. If that
+                // is not valid JSON, the parse throws and the call returns false.
+                JObject json = JObject.Parse(response ?? StringTable.GetString0());
+                int resultCode = json.Value<int?>(StringTable.GetString315()) ?? -1;
+                if (resultCode == 0)
+                {
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Same contract as SaveSettingsAsync, without the null-response substitution. A null
+        /// response ends in the catch and returns false.
+        /// </summary>
+        public async Task<bool> VerifyAsync(Dictionary<string, object> parameters)
+        {
+            try
+            {
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(VerifyFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(StringTable.GetString315()) ?? -1;
+                if (resultCode == 0)
+                {
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Sends no parameters. Returns every item parsed before any failure, so an exception
+        /// midway yields a partial list rather than an empty one.
+        /// </summary>
+        public async Task<List<cq>> GetItemListAsync()
+        {
+            List<cq> items = new List<cq>();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetItemListFunctionName, parameters);
+                // This reply is parsed as a top-level JSON array, unlike the other calls, which
+                // expect an object with a result code.
+                JArray j = JArray.Parse(response);
+                if (j != null)
+                {
+                    // Each element is cast to JObject. A non-object element throws and stops the
+                    // loop, keeping the items added so far.
+                    foreach (JObject itemJson in j)
+                    {
+                        cq recordItem = new cq();
+                        recordItem.akw = itemJson.Value<int?>(ItemIdKey);
+                        recordItem.akx = itemJson.Value<string>(ItemNameKey);
+                        recordItem.alb = itemJson.Value<int?>(ItemCountKey);
+                        recordItem.ale = itemJson.Value<string>(ItemCodeKey);
+                        items.Add(recordItem);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Returns null on any exception, so callers must null-check. Non-success codes still
+        /// return an r carrying the code and text.
+        /// </summary>
+        public async Task<r> SubmitReportAsync(z report)
+        {
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(ItemIdKey, report.te);
+                parameters.Add(ScoreKey, report.td);
+                parameters.Add(ContentKey, report.tg);
+                parameters.Add(DurationKey, report.ti);
+                parameters.Add(BonusKey, report.tj);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(SubmitReportFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                string resultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                string userId = StringTable.GetString0();
+                // The object id is read only on success. Otherwise sd holds the StringTable
+                // default text.
+                if (resultCode == SuccessCode)
+                {
+                    userId = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
+                }
+                r fr = new r();
+                fr.sb = resultCode;
+                fr.sc = resultText;
+                fr.sd = userId;
+                return fr;
+            }
+            catch (Exception ex)
+            {
+            }
+            return null;
+        }
+
+        public async Task<s> SubmitProfileAsync(aa profile)
+        {
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(ItemIdKey, profile.tm);
+                parameters.Add(ScoreKey, profile.tl);
+                parameters.Add(DataKey, profile.tr);
+                parameters.Add(RatioKey, profile.tq);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(SubmitProfileFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                string resultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                string userId = StringTable.GetString0();
+                string summary = StringTable.GetString0();
+                if (resultCode == SuccessCode)
+                {
+                    userId = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
+                    summary = json.Value<string>(SummaryKey) ?? StringTable.GetString0();
+                }
+                s fr = new s();
+                fr.sb = resultCode;
+                fr.sc = resultText;
+                fr.se = userId;
+                fr.sf = summary;
+                return fr;
+            }
+            catch (Exception ex)
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Returns null on any exception. Otherwise absent fields take neutral defaults.
+        /// </summary>
+        public async Task<v> GetStatusAsync(string objectId)
+        {
+            v status = new v();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(ObjectIdKey, objectId);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetStatusFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                status.sb = json.Value<int?>(ResultCodeKey) ?? -1;
+                status.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                // Defaults: rank -1, score 0, start and end times 0, attempts 0, multiplier 1. A
+                // multiplier of 1 keeps an absent value from zeroing a product.
+                status.sn = json.Value<int?>(RankKey) ?? -1;
+                status.sm = json.Value<int?>(ScoreKey) ?? 0;
+                status.so = json.Value<long?>(StartTimeKey) ?? 0L;
+                status.sp = json.Value<long?>(EndTimeKey) ?? 0L;
+                status.sq = json.Value<int?>(AttemptsKey) ?? 0;
+                status.sr = json.Value<int?>(MultiplierKey) ?? 1;
+                return status;
+            }
+            catch (Exception ex)
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Calls the function named by GetFeedFunctionName and reads only the code, text and object
+        /// id. Returns null on any exception.
+        /// </summary>
+        public async Task<g> FetchProfileAsync(string objectId)
+        {
+            g profile = new g();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(ObjectIdKey, objectId);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetFeedFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                profile.sb = json.Value<int?>(ResultCodeKey) ?? -1;
+                profile.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                profile.du = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
+                return profile;
+            }
+            catch (Exception ex)
+            {
+            }
+            return null;
+        }
+
+        public async Task<u> GetProfileAsync(string objectId)
+        {
+            u profile = new u();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(ObjectIdKey, objectId);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetProfileFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                profile.sb = json.Value<int?>(ResultCodeKey) ?? -1;
+                profile.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                profile.sk = json.Value<string>(ValueKey) ?? StringTable.GetString0();
+                profile.sj = json.Value<string>(StatusLinkKey) ?? StringTable.GetString0();
+                return profile;
+            }
+            catch (Exception ex)
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Returns an empty list for a non-zero code, a missing ItemsKey array or an exception. A
+        /// failure inside the loop keeps the items already added.
+        /// </summary>
+        public async Task<List<bu>> GetItemsAsync(int group)
+        {
+            List<bu> result = new List<bu>();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(GroupKey, group);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(ListItemsFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                string resultText = json.Value<string>(ResultTextKey);
+                if (resultCode == 0)
+                {
+                    JArray j = json.Value<JArray>(ItemsKey);
+                    if (j == null)
+                        return result;
+                    for (int i = 0; i < j.Count; i++)
+                    {
+                        JObject itemJson = (JObject)j[i];
+                        bu item = new bu();
+                        // Value<int> gives 0 for an absent key, so a missing type reads as 0
+                        // rather than failing.
+                        item.ahd = itemJson.Value<int>(TypeKey);
+                        item.ahe = itemJson.Value<string>(NameKey) ?? StringTable.GetString0();
+                        JArray entries = itemJson.Value<JArray>(EntriesKey);
+                        if (entries != null)
+                        {
+                            for (int k = 0; k < entries.Count; k++)
+                            {
+                                JObject entryJson = (JObject)entries[k];
+                                bv entry = new bv();
+                                entry.ahg = entryJson.Value<string>(EntryNameKey) ?? StringTable.GetString0();
+                                entry.ahh = entryJson.Value<float>(EntryValueKey);
+                                entry.ahi = entryJson.Value<int>(EntryCountKey);
+                                item.ahf.Add(entry);
+                            }
+                            // An item is added only when it carries an EntriesKey array. Items
+                            // without one are dropped from the result, not returned empty.
+                            result.Add(item);
+                        }
+                    }
+                    return result;
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// True only when the code is 0 and ResultKey is true. An absent ResultKey reads as false.
+        /// </summary>
+        public async Task<bool> ValidateSessionAsync(string sessionToken)
+        {
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(SessionTokenKey, sessionToken);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(ValidateSessionFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                string resultText = json.Value<string>(ResultTextKey);
+                if (resultCode == 0)
+                {
+                    return json.Value<bool>(ResultKey);
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Always returns an h. On an exception only sc is set, to the exception message. sb is not
+        /// assigned on that path.
+        /// </summary>
+        public async Task<h> GetMessageAsync(string sessionToken)
+        {
+            h message = new h();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(SessionTokenKey, sessionToken);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetMessageFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                message.sb = json.Value<int?>(ResultCodeKey) ?? -1;
+                message.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                message.dv = json.Value<string>(MessageKey) ?? StringTable.GetString0();
+                return message;
+            }
+            catch (Exception ex)
+            {
+                message.sc = ex.Message;
+            }
+            return message;
+        }
+
+        /// <summary>
+        /// Returns null for a non-success code, a missing ResultKey object or any exception. Only a
+        /// successful reply yields a record.
+        /// </summary>
+        public async Task<f> GetPresetRecordAsync(string objectId)
+        {
+            f record = new f();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(ObjectIdKey, objectId);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetPresetFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                string resultText = json.Value<string>(ResultTextKey);
+                if (resultCode == SuccessCode)
+                {
+                    JObject recordJson = json.Value<JObject>(ResultKey);
+                    if (recordJson == null)
+                        return null;
+                    record.cy = recordJson.Value<string>(RecordIdKey) ?? StringTable.GetString0();
+                    record.cz = recordJson.Value<long?>(StartTimeKey) ?? 0L;
+                    record.da = recordJson.Value<long?>(EndTimeKey) ?? 0L;
+                    record.db = recordJson.Value<int?>(ResultCodeKey) ?? -1;
+                    record.dc = recordJson.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                    record.dd = recordJson.Value<string>(RecordNameKey) ?? StringTable.GetString0();
+                    record.de = recordJson.Value<int?>(StepKey) ?? -1;
+                    // The score defaults to -1 here but to 0 in GetRecordsAsync.
+                    record.dg = recordJson.Value<int?>(ScoreKey) ?? -1;
+                    record.dh = recordJson.Value<int?>(ItemIdKey) ?? -1;
+                    record.di = recordJson.Value<int?>(RankKey) ?? -1;
+                    record.dk = recordJson.Value<string>(LabelKey) ?? StringTable.GetString0();
+                    record.dj = recordJson.Value<string>(ContentKey) ?? StringTable.GetString0();
+                    record.dl = recordJson.Value<int?>(DurationKey) ?? -1;
+                    record.dm = recordJson.Value<int?>(BonusKey) ?? 0;
+                    record.dn = recordJson.Value<string>(RemarkKey) ?? StringTable.GetString0();
+                    // The ratio is read as long? here but as double? in GetRecordsAsync. A
+                    // fractional value is therefore not carried through this path the same way.
+                    record.dp = recordJson.Value<long?>(RatioKey) ?? 0L;
+                    record.dq = recordJson.Value<string>(DataKey) ?? StringTable.GetString0();
+                    return record;
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Returns an empty list on a non-zero code, a missing RecordsKey array or an exception.
+        /// Items parsed before a failure are kept.
+        /// </summary>
+        public async Task<List<f>> GetRecordsAsync()
+        {
+            List<f> result = new List<f>();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetRecordsFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                // Value<int> yields 0 when ResultCodeKey is absent, and 0 is the success test
+                // below. A response without a code is therefore parsed as a successful record
+                // list. The other calls default to -1 instead.
+                int resultCode = json.Value<int>(ResultCodeKey);
+                string resultText = json.Value<string>(ResultTextKey);
+                if (resultCode == 0)
+                {
+                    JArray j = json.Value<JArray>(RecordsKey);
+                    if (j == null)
+                        return result;
+                    for (int i = 0; i < j.Count; i++)
+                    {
+                        JObject jo = (JObject)j[i];
+                        f record = new f();
+                        record.cy = jo.Value<string>(RecordIdKey) ?? StringTable.GetString0();
+                        record.cz = jo.Value<long?>(StartTimeKey) ?? 0L;
+                        record.da = jo.Value<long?>(EndTimeKey) ?? 0L;
+                        record.db = jo.Value<int?>(ResultCodeKey) ?? -1;
+                        record.dc = jo.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                        record.dd = jo.Value<string>(RecordNameKey) ?? StringTable.GetString0();
+                        record.de = jo.Value<int?>(StepKey) ?? -1;
+                        record.dg = jo.Value<int?>(ScoreKey) ?? 0;
+                        record.dh = jo.Value<int?>(ItemIdKey) ?? -1;
+                        record.di = jo.Value<int?>(RankKey) ?? -1;
+                        record.dk = jo.Value<string>(LabelKey) ?? StringTable.GetString0();
+                        record.dj = jo.Value<string>(ContentKey) ?? StringTable.GetString0();
+                        record.dl = jo.Value<int?>(DurationKey) ?? -1;
+                        record.dm = jo.Value<int?>(BonusKey) ?? 0;
+                        record.dn = jo.Value<string>(RemarkKey) ?? StringTable.GetString0();
+                        record.dp = jo.Value<double?>(RatioKey) ?? 0;
+                        record.dq = jo.Value<string>(DataKey) ?? StringTable.GetString0();
+                        result.Add(record);
+                    }
+                    return result;
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Calls the function named by LookupFunctionName. Absent numeric fields read as 0 through
+        /// Value&lt;int&gt; and Value&lt;long&gt;.
+        /// </summary>
+        public async Task<List<bw>> GetRanksAsync(int group)
+        {
+            List<bw> result = new List<bw>();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(GroupKey, group);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(LookupFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                string resultText = json.Value<string>(ResultTextKey);
+                if (resultCode == 0)
+                {
+                    JArray j = json.Value<JArray>(ResultKey);
+                    if (j == null)
+                        return result;
+                    for (int i = 0; i < j.Count; i++)
+                    {
+                        JObject rankJson = (JObject)j[i];
+                        if (rankJson != null)
+                        {
+                            bw rank = new bw();
+                            rank.ahj = rankJson.Value<string>(RecordIdKey) ?? StringTable.GetString0();
+                            rank.ahk = rankJson.Value<int>(TypeKey);
+                            rank.ahl = rankJson.Value<int>(GroupKey);
+                            rank.ahm = rankJson.Value<long>(CreatedTimeKey);
+                            rank.ahn = rankJson.Value<long>(UpdatedTimeKey);
+                            rank.aho = rankJson.Value<int>(RankKey);
+                            rank.ahp = rankJson.Value<int>(LevelValueKey);
+                            result.Add(rank);
+                        }
+                    }
+                    return result;
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Returns the rank entry with the largest ahn, or null when the list is empty or no time
+        /// is positive. GetRanksAsync already returns an empty list on failure.
+        /// </summary>
+        public async Task<bw> GetBestRecordAsync(int group)
+        {
+            try
+            {
+                List<bw> toplamliste = await GetRanksAsync(group);
+                int maxslot = -1;
+                long lasttimeslot = 0;
+                for (int i = 0; i < toplamliste.Count; i++)
+                {
+                    long ct = toplamliste[i].ahn;
+                    // The comparison is strict and starts from 0. On a tie the earliest index
+                    // wins, and entries whose time is 0 or negative are never chosen. Example:
+                    // times [5, 9, 9, 3] select index 1.
+                    if (ct > lasttimeslot)
+                    {
+                        lasttimeslot = ct;
+                        maxslot = i;
+                    }
+                }
+                if (maxslot == -1)
+                {
+                    return null;
+                }
+                return toplamliste[maxslot];
+            }
+            catch (Exception ex)
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A null parentId selects categories whose parent is null. A non-null id first loads the
+        /// parent object, because the pointer match needs a ParseObject.
+        /// </summary>
+        public async Task<List<ci>> GetCategoriesAsync(string parentId)
+        {
+            List<ci> result = new List<ci>();
+            try
+            {
+                ParseQuery<ParseObject> query = ParseClient.Instance.GetQuery(CategoryClassName);
+                if (parentId == null)
+                {
+                    query = query.WhereEqualTo(ParentKey, null);
+                }
+                else
+                {
+                    // GetAsync throws when the id does not exist, which makes the method return an
+                    // empty list.
+                    ParseObject parent = await ParseClient.Instance.GetQuery(CategoryClassName).GetAsync(parentId);
+                    query = query.WhereEqualTo(ParentKey, parent);
+                }
+                // No Limit is set, so the server's default page size caps how many categories come
+                // back.
+                query = query.OrderBy(OrderKey);
+                IEnumerable<ParseObject> objects = await query.FindAsync();
+                foreach (ParseObject obj in objects)
+                {
+                    ci category = new ci();
+                    category.ajg = obj.ObjectId;
+                    category.aji = obj.Get<string>(DetailKey);
+                    category.ajh = obj.Get<string>(TitleKey);
+                    // The parent id is copied from the argument, not read from the row.
+                    category.ajj = parentId;
+                    result.Add(category);
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Same lookup as GetCategoriesAsync against the preset category class. akb is always null
+        /// here, even when a parentId was given.
+        /// </summary>
+        public async Task<List<ck>> GetPresetCategoriesAsync(string parentId)
+        {
+            List<ck> result = new List<ck>();
+            try
+            {
+                ParseQuery<ParseObject> query = ParseClient.Instance.GetQuery(PresetCategoryClassName);
+                if (parentId == null)
+                {
+                    query = query.WhereEqualTo(ParentKey, null);
+                }
+                else
+                {
+                    ParseObject parent = await ParseClient.Instance.GetQuery(PresetCategoryClassName).GetAsync(parentId);
+                    query = query.WhereEqualTo(ParentKey, parent);
+                }
+                query = query.OrderBy(OrderKey);
+                IEnumerable<ParseObject> objects = await query.FindAsync();
+                foreach (ParseObject obj in objects)
+                {
+                    ck category = new ck();
+                    category.ajy = obj.ObjectId;
+                    category.aka = obj.Get<string>(DetailKey);
+                    category.ajz = obj.Get<string>(TitleKey);
+                    category.akb = null;
+                    result.Add(category);
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// A null categoryId returns an empty list without any network call. An unknown id makes
+        /// GetAsync throw, which also yields an empty list.
+        /// </summary>
+        public async Task<List<ch>> GetCategoryRecordsAsync(string categoryId)
+        {
+            List<ch> result = new List<ch>();
+            if (categoryId == null)
+            {
+                return result;
+            }
+            try
+            {
+                ParseQuery<ParseObject> query = ParseClient.Instance.GetQuery(RecordClassName);
+                ParseObject category = await ParseClient.Instance.GetQuery(CategoryClassName).GetAsync(categoryId);
+                query = query.WhereEqualTo(CategoryKey, category);
+                // At most 200 rows are returned, and any beyond that are dropped silently. The
+                // order of Limit and OrderBy in the builder chain does not matter.
+                query = query.Limit(200);
+                query = query.OrderBy(OrderKey);
+                IEnumerable<ParseObject> objects = await query.FindAsync();
+                foreach (ParseObject obj in objects)
+                {
+                    ch record = new ch();
+                    record.ait = obj.ObjectId;
+                    record.aiv = obj.Get<string>(DetailKey);
+                    record.aiu = obj.Get<string>(TitleKey);
+                    record.aix = obj.Get<int>(IndexKey);
+                    record.aiw = obj.Get<int>(LevelKey);
+                    record.aiy = obj.Get<string>(ValueKey);
+                    record.aiz = obj.Get<string>(UnitKey);
+                    record.aja = obj.Get<double>(AmountKey);
+                    record.ajb = obj.Get<string>(ImageKey);
+                    record.ajc = obj.Get<string>(IconKey);
+                    record.ajd = categoryId;
+                    record.aje = obj.Get<string>(TagKey);
+                    record.ajf = obj.Get<string>(DescriptionKey);
+                    result.Add(record);
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Mirrors GetCategoryRecordsAsync but resolves the category in the preset category class,
+        /// with the same 200-row cap.
+        /// </summary>
+        public async Task<List<cj>> GetPresetsAsync(string categoryId)
+        {
+            List<cj> result = new List<cj>();
+            if (categoryId == null)
+            {
+                return result;
+            }
+            try
+            {
+                ParseQuery<ParseObject> query = ParseClient.Instance.GetQuery(PresetClassName);
+                ParseObject category = await ParseClient.Instance.GetQuery(PresetCategoryClassName).GetAsync(categoryId);
+                query = query.WhereEqualTo(CategoryKey, category);
+                query = query.Limit(200);
+                query = query.OrderBy(OrderKey);
+                IEnumerable<ParseObject> objects = await query.FindAsync();
+                foreach (ParseObject obj in objects)
+                {
+                    cj preset = new cj();
+                    preset.ajl = obj.ObjectId;
+                    preset.ajn = obj.Get<string>(DetailKey);
+                    preset.ajm = obj.Get<string>(TitleKey);
+                    preset.ajp = obj.Get<int>(IndexKey);
+                    preset.ajo = obj.Get<int>(LevelKey);
+                    preset.ajq = obj.Get<string>(ValueKey);
+                    preset.ajr = obj.Get<string>(UnitKey);
+                    preset.ajs = obj.Get<double>(AmountKey);
+                    preset.ajt = obj.Get<string>(ImageKey);
+                    preset.aju = obj.Get<string>(IconKey);
+                    preset.ajv = categoryId;
+                    preset.ajw = obj.Get<string>(TagKey);
+                    preset.ajx = obj.Get<string>(DescriptionKey);
+                    result.Add(preset);
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Any exception while reading the current user yields false.
+        /// </summary>
+        public bool IsUserLoggedIn()
+        {
+            bool b = false;
+            try
+            {
+                if (ParseClient.Instance.GetCurrentUser() != null)
+                {
+                    b = true;
+                }
+                else
+                {
+                    b = false;
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return b;
+        }
+
+        /// <summary>
+        /// Returns the StringTable default text when there is no current user or on any exception.
+        /// </summary>
+        public string GetCurrentUsername()
+        {
+            try
+            {
+                if (ParseClient.Instance.GetCurrentUser() != null)
+                {
+                    return ParseClient.Instance.GetCurrentUser().Username;
+                }
+                return StringTable.GetString0();
+            }
+            catch (Exception ex)
+            {
+            }
+            return StringTable.GetString0();
+        }
+
+        public string GetCurrentSessionToken()
+        {
+            try
+            {
+                if (ParseClient.Instance.GetCurrentUser() != null)
+                {
+                    return ParseClient.Instance.GetCurrentUser().SessionToken;
+                }
+                return StringTable.GetString0();
+            }
+            catch (Exception ex)
+            {
+            }
+            return StringTable.GetString0();
+        }
+
+        /// <summary>
+        /// Without a current user, the returned i keeps its constructed defaults. A missing user
+        /// column makes Get throw, leaving the later fields unset.
+        /// </summary>
+        public i GetCurrentUserProfile()
+        {
+            i r = new i();
+            try
+            {
+                if (ParseClient.Instance.GetCurrentUser() != null)
+                {
+                    var user = ParseClient.Instance.GetCurrentUser();
+                    r.dw = user.Username;
+                    r.dx = user.Get<string>(UserFirstNameKey);
+                    r.dy = user.Get<string>(UserLastNameKey);
+                    r.dz = user.Get<string>(UserEmailKey);
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+            return r;
+        }
+
+        /// <summary>
+        /// Every failure, including rejected credentials reported as an exception, comes back as
+        /// false.
+        /// </summary>
+        public async Task<bool> LogInAsync(string username, string password)
+        {
+            try
+            {
+                if (await ParseClient.Instance.LogInAsync(username, password) == null)
+                {
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Always reports true, even when the logout threw.
+        /// </summary>
+        public async Task<bool> LogOutAsync()
+        {
+            try
+            {
+                await ParseClient.Instance.LogOutAsync();
+            }
+            catch (Exception ex)
+            {
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Replaces the current user with the owner of the given session. Any failure returns false
+        /// and leaves no exception for the caller.
+        /// </summary>
+        public async Task<bool> BecomeUserAsync(string sessionToken)
+        {
+            try
+            {
+                await ParseClient.Instance.BecomeAsync(sessionToken);
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Sends the secret as a plain function parameter. On an exception only sc is set, to the
+        /// message, and sb is not assigned on that path.
+        /// </summary>
+        public async Task<j> GetTokenAsync(string account, string secret)
+        {
+            j token = new j();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(AccountKey, account);
+                parameters.Add(SecretKey, secret);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetTokenFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                token.sb = json.Value<int?>(ResultCodeKey) ?? -1;
+                token.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                token.ea = json.Value<string>(MessageKey) ?? StringTable.GetString0();
+                return token;
+            }
+            catch (Exception ex)
+            {
+                token.sc = ex.Message;
+            }
+            return token;
+        }
+
+        /// <summary>
+        /// Calls the function named by GetRankFunctionName and reads back only the code and text.
+        /// Exceptions are handled as in GetTokenAsync.
+        /// </summary>
+        public async Task<q> FetchStatusAsync(string account)
+        {
+            q status = new q();
+            try
+            {
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters.Add(AccountKey, account);
+                string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetRankFunctionName, parameters);
+                JObject json = JObject.Parse(response);
+                status.sb = json.Value<int?>(ResultCodeKey) ?? -1;
+                status.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                return status;
+            }
+            catch (Exception ex)
+            {
+                status.sc = ex.Message;
+            }
+            return status;
+        }
+    }
+}
