@@ -593,10 +593,9 @@ namespace CloudServices
                                 entry.ahi = entryJson.Value<int>(EntryCountKey);
                                 item.ahf.Add(entry);
                             }
-                            // An item is added only when it carries an EntriesKey array. Items
-                            // without one are dropped from the result, not returned empty.
-                            result.Add(item);
                         }
+                        // An item without an EntriesKey array is returned with no entries.
+                        result.Add(item);
                     }
                     return result;
                 }
@@ -692,9 +691,9 @@ namespace CloudServices
                     record.dl = recordJson.Value<int?>(DurationKey) ?? -1;
                     record.dm = recordJson.Value<int?>(BonusKey) ?? 0;
                     record.dn = recordJson.Value<string>(RemarkKey) ?? StringTable.GetString0();
-                    // The ratio is read as long? here but as double? in GetRecordsAsync. A
-                    // fractional value is therefore not carried through this path the same way.
-                    record.dp = recordJson.Value<long?>(RatioKey) ?? 0L;
+                    // The ratio is read as double?, as in GetRecordsAsync, so a fractional value
+                    // is carried through.
+                    record.dp = recordJson.Value<double?>(RatioKey) ?? 0;
                     record.dq = recordJson.Value<string>(DataKey) ?? StringTable.GetString0();
                     return record;
                 }
@@ -882,8 +881,8 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Same lookup as GetCategoriesAsync against the preset category class. akb is always null
-        /// here, even when a parentId was given.
+        /// Same lookup as GetCategoriesAsync against the preset category class. akb is copied from
+        /// parentId, as ajj is there.
         /// </summary>
         public async Task<List<ck>> GetPresetCategoriesAsync(string parentId)
         {
@@ -908,7 +907,7 @@ namespace CloudServices
                     category.ajy = obj.ObjectId;
                     category.aka = obj.Get<string>(DetailKey);
                     category.ajz = obj.Get<string>(TitleKey);
-                    category.akb = null;
+                    category.akb = parentId;
                     result.Add(category);
                 }
             }

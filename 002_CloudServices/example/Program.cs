@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using CloudServices;
+using Newtonsoft.Json;
+
+namespace CloudServicesExample
+{
+    /// <summary>
+    /// A Parse client host whose server address is the first command-line argument (default: the
+    /// stand-in backend on this machine, port 1337).
+    /// </summary>
+    internal class ExampleHost : ParseClientHost
+    {
+        public static string ServerUri = "http://127.0.0.1:1337/parse/";
+
+        public override string GetApplicationId()
+        {
+            return "example";
+        }
+
+        public override string GetServerUri()
+        {
+            return ServerUri;
+        }
+
+        public override string GetApplicationKey()
+        {
+            return "local";
+        }
+
+        public override string GetBundleId()
+        {
+            return "CloudServicesExample";
+        }
+
+        public override string GetCacheFilePrefix()
+        {
+            return Path.GetTempPath();
+        }
+    }
+
+    /// <summary>
+    /// Calls each public call of ParseClientHost once, against the sample data of
+    /// stubs/ParseServer, and prints what comes back as JSON.
+    /// </summary>
+    internal static class Program
+    {
+        private static void Main(string[] args)
+        {
+            if (args.Length > 0)
+            {
+                ExampleHost.ServerUri = args[0];
+            }
+            Run(new ExampleHost()).Wait();
+        }
+
+        private static void Print(string call, object result)
+        {
+            Console.WriteLine(call + ": " + JsonConvert.SerializeObject(result));
+        }
+
+        private static async Task Run(ExampleHost host)
+        {
+            Print("InitializeAsync", await host.InitializeAsync());
+            Print("GetLatestObjectAsync(1)", await host.GetLatestObjectAsync(1));
+            an link = await host.LinkAccountAsync(new am { wg = 1, wh = 1, wi = 1, wj = "demo", wk = "demo-pass", wl = "Demo User", wm = "demo@example.org" }, true);
+            Print("LinkAccountAsync", link);
+            Print("RegisterDeviceAsync", await host.RegisterDeviceAsync(new ak { vs = 1, vt = 1, vu = 1, vv = "Demo Device", vw = "device@example.org", vx = "1", vy = "device-1", vz = "en" }, false));
+            Print("SaveSettingsAsync", await host.SaveSettingsAsync(new Dictionary<string, object> { { ParseClientHost.LanguageKey, "en" } }));
+            Print("GetConfigAsync", await host.GetConfigAsync(new cn { akh = 1, aki = 1, akj = 1, akk = "demo", akl = "demo-pass", akm = "Demo User", akn = "demo@example.org" }));
+            Print("VerifyAsync", await host.VerifyAsync(new Dictionary<string, object> { { ParseClientHost.CodeKey, "any key" } }));
+            Print("GetItemListAsync", await host.GetItemListAsync());
+            Print("GetItemsAsync(1)", await host.GetItemsAsync(1));
+            r report = await host.SubmitReportAsync(new z { te = 1, td = 80, tg = "clip", ti = 60, tj = 1 });
+            Print("SubmitReportAsync", report);
+            Print("GetStatusAsync", await host.GetStatusAsync(report.sd));
+            s profile = await host.SubmitProfileAsync(new aa { tm = 1, tl = 80, tr = "profile data", tq = 0.5 });
+            Print("SubmitProfileAsync", profile);
+            Print("FetchProfileAsync", await host.FetchProfileAsync(profile.se));
+            Print("GetProfileAsync", await host.GetProfileAsync(profile.se));
+            j token = await host.GetTokenAsync("ann", "ann-pass");
+            Print("GetTokenAsync", token);
+            Print("FetchStatusAsync", await host.FetchStatusAsync("ann"));
+            Print("ValidateSessionAsync", await host.ValidateSessionAsync(token.ea));
+            Print("GetMessageAsync", await host.GetMessageAsync(token.ea));
+            Print("GetRecordsAsync", await host.GetRecordsAsync());
+            Print("GetPresetRecordAsync(r1)", await host.GetPresetRecordAsync("r1"));
+            Print("GetRanksAsync(1)", await host.GetRanksAsync(1));
+            Print("GetBestRecordAsync(1)", await host.GetBestRecordAsync(1));
+            List<ci> categories = await host.GetCategoriesAsync(null);
+            Print("GetCategoriesAsync(null)", categories);
+            Print("GetCategoriesAsync(first)", await host.GetCategoriesAsync(categories[0].ajg));
+            Print("GetCategoryRecordsAsync(first)", await host.GetCategoryRecordsAsync(categories[0].ajg));
+            List<ck> presetCategories = await host.GetPresetCategoriesAsync(null);
+            Print("GetPresetCategoriesAsync(null)", presetCategories);
+            Print("GetPresetCategoriesAsync(first)", await host.GetPresetCategoriesAsync(presetCategories[0].ajy));
+            Print("GetPresetsAsync(first)", await host.GetPresetsAsync(presetCategories[0].ajy));
+            Print("LogInAsync(ann)", await host.LogInAsync("ann", "ann-pass"));
+            Print("IsUserLoggedIn", host.IsUserLoggedIn());
+            Print("GetCurrentUsername", host.GetCurrentUsername());
+            Print("GetCurrentSessionToken", host.GetCurrentSessionToken());
+            Print("GetCurrentUserProfile", host.GetCurrentUserProfile());
+            Print("LogOutAsync", await host.LogOutAsync());
+            Print("BecomeUserAsync(demo's session)", await host.BecomeUserAsync(link.wt));
+            Print("GetCurrentUsername after become", host.GetCurrentUsername());
+            Print("GetStatusAsync(unknown id)", await host.GetStatusAsync("unknown"));
+            Print("GetPresetRecordAsync(unknown id)", await host.GetPresetRecordAsync("unknown"));
+            Print("GetCategoryRecordsAsync(unknown id)", await host.GetCategoryRecordsAsync("unknown"));
+        }
+    }
+}

@@ -1,0 +1,346 @@
+using System.Collections.Generic;
+namespace CloudServices
+{
+    /// <summary>
+    /// The latest row of a type in the version class that ParseClientHost sends or returns.
+    /// </summary>
+    public class cp
+    {
+        public string akq;
+        public int akr;
+        public string aks;
+        public int akt;
+        public string aku;
+        public int akv;
+    }
+
+    /// <summary>
+    /// The account link request that ParseClientHost sends or returns.
+    /// </summary>
+    public class am
+    {
+        public int wg;
+        public int wh;
+        public int wi;
+        public string wj;
+        public string wk;
+        public string wl;
+        public string wm;
+    }
+
+    /// <summary>
+    /// The account link result that ParseClientHost sends or returns.
+    /// </summary>
+    public class an
+    {
+        public int wn;
+        public string wo;
+        public string wp;
+        public string wq;
+        public string wr;
+        public string ws;
+        public string wt;
+    }
+
+    /// <summary>
+    /// The configuration request that ParseClientHost sends or returns.
+    /// </summary>
+    public class cn
+    {
+        public int akh;
+        public int aki;
+        public int akj;
+        public string akk;
+        public string akl;
+        public string akm;
+        public string akn;
+    }
+
+    /// <summary>
+    /// The configuration result that ParseClientHost sends or returns.
+    /// </summary>
+    public class co
+    {
+        public int ako;
+        public string akp;
+    }
+
+    /// <summary>
+    /// The device registration request that ParseClientHost sends or returns.
+    /// </summary>
+    public class ak
+    {
+        public int vs;
+        public int vt;
+        public int vu;
+        public string vv;
+        public string vw;
+        public string vx;
+        public string vy;
+        public string vz;
+    }
+
+    /// <summary>
+    /// The device registration result that ParseClientHost sends or returns.
+    /// </summary>
+    public class al
+    {
+        public int wa;
+        public string wb;
+        public string wc;
+        public string wd;
+        public string we;
+        public int wf;
+    }
+
+    /// <summary>
+    /// The entry of the item list that ParseClientHost sends or returns.
+    /// </summary>
+    public class cq
+    {
+        public int? akw;
+        public string akx;
+        public int? alb;
+        public string ale;
+    }
+
+    /// <summary>
+    /// The report to submit that ParseClientHost sends or returns.
+    /// </summary>
+    public class z
+    {
+        public int te;
+        public int td;
+        public string tg;
+        public int ti;
+        public int tj;
+    }
+
+    /// <summary>
+    /// The result of a submitted report that ParseClientHost sends or returns.
+    /// </summary>
+    public class r
+    {
+        public int sb;
+        public string sc;
+        public string sd;
+    }
+
+    /// <summary>
+    /// The profile to submit that ParseClientHost sends or returns.
+    /// </summary>
+    public class aa
+    {
+        public int tm;
+        public int tl;
+        public string tr;
+        public double tq;
+    }
+
+    /// <summary>
+    /// The result of a submitted profile that ParseClientHost sends or returns.
+    /// </summary>
+    public class s
+    {
+        public int sb;
+        public string sc;
+        public string se;
+        public string sf;
+    }
+
+    /// <summary>
+    /// The status of a submitted report that ParseClientHost sends or returns.
+    /// </summary>
+    public class v
+    {
+        public int sb;
+        public string sc;
+        public int sn;
+        public int sm;
+        public long so;
+        public long sp;
+        public int sq;
+        public int sr;
+    }
+
+    /// <summary>
+    /// The feed entry of a profile that ParseClientHost sends or returns.
+    /// </summary>
+    public class g
+    {
+        public int sb;
+        public string sc;
+        public string du;
+    }
+
+    /// <summary>
+    /// The stored profile that ParseClientHost sends or returns.
+    /// </summary>
+    public class u
+    {
+        public int sb;
+        public string sc;
+        public string sk;
+        public string sj;
+    }
+
+    /// <summary>
+    /// The item of a group, with its entries that ParseClientHost sends or returns.
+    /// </summary>
+    public class bu
+    {
+        public int ahd;
+        public string ahe;
+        public List<bv> ahf = new List<bv>();
+    }
+
+    /// <summary>
+    /// The entry of an item that ParseClientHost sends or returns.
+    /// </summary>
+    public class bv
+    {
+        public string ahg;
+        public float ahh;
+        public int ahi;
+    }
+
+    /// <summary>
+    /// The message for a session that ParseClientHost sends or returns.
+    /// </summary>
+    public class h
+    {
+        public int sb;
+        public string sc;
+        public string dv;
+    }
+
+    /// <summary>
+    /// The record that ParseClientHost sends or returns.
+    /// </summary>
+    public class f
+    {
+        public string cy;
+        public long cz;
+        public long da;
+        public int db;
+        public string dc;
+        public string dd;
+        public int de;
+        public int dg;
+        public int dh;
+        public int di;
+        public string dk;
+        public string dj;
+        public int dl;
+        public int dm;
+        public string dn;
+        public double dp;
+        public string dq;
+    }
+
+    /// <summary>
+    /// The rank entry that ParseClientHost sends or returns.
+    /// </summary>
+    public class bw
+    {
+        public string ahj;
+        public int ahk;
+        public int ahl;
+        public long ahm;
+        public long ahn;
+        public int aho;
+        public int ahp;
+    }
+
+    /// <summary>
+    /// The category that ParseClientHost sends or returns.
+    /// </summary>
+    public class ci
+    {
+        public string ajg;
+        public string ajh;
+        public string aji;
+        public string ajj;
+    }
+
+    /// <summary>
+    /// The preset category that ParseClientHost sends or returns.
+    /// </summary>
+    public class ck
+    {
+        public string ajy;
+        public string ajz;
+        public string aka;
+        public string akb;
+    }
+
+    /// <summary>
+    /// The record of a category that ParseClientHost sends or returns.
+    /// </summary>
+    public class ch
+    {
+        public string ait;
+        public string aiu;
+        public string aiv;
+        public int aiw;
+        public int aix;
+        public string aiy;
+        public string aiz;
+        public double aja;
+        public string ajb;
+        public string ajc;
+        public string ajd;
+        public string aje;
+        public string ajf;
+    }
+
+    /// <summary>
+    /// The preset of a preset category that ParseClientHost sends or returns.
+    /// </summary>
+    public class cj
+    {
+        public string ajl;
+        public string ajm;
+        public string ajn;
+        public int ajo;
+        public int ajp;
+        public string ajq;
+        public string ajr;
+        public double ajs;
+        public string ajt;
+        public string aju;
+        public string ajv;
+        public string ajw;
+        public string ajx;
+    }
+
+    /// <summary>
+    /// The current user's profile that ParseClientHost sends or returns.
+    /// </summary>
+    public class i
+    {
+        public string dw;
+        public string dx;
+        public string dy;
+        public string dz;
+    }
+
+    /// <summary>
+    /// The token answer that ParseClientHost sends or returns.
+    /// </summary>
+    public class j
+    {
+        public int sb;
+        public string sc;
+        public string ea;
+    }
+
+    /// <summary>
+    /// The status answer that ParseClientHost sends or returns.
+    /// </summary>
+    public class q
+    {
+        public int sb;
+        public string sc;
+    }
+}
