@@ -7,7 +7,10 @@ namespace Bootstrap
     {
         First = 0x01,
         Second = 0x02,
-        Third = 0x04
+        Third = 0x04,
+        Stopped = First,
+        Recording = Second,
+        Paused = Third
     }
 
     /// <summary>
@@ -17,7 +20,10 @@ namespace Bootstrap
     {
         Small = 0x01,
         Medium = 0x02,
-        Large = 0x04
+        Large = 0x04,
+        FullScreen = Small,
+        Window = Medium,
+        Region = Large
     }
 
     /// <summary>

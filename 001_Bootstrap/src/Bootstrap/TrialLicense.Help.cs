@@ -1,0 +1,135 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Threading;
+
+namespace Bootstrap
+{
+    /// <summary>
+    /// The Help and More tools links, About and the start-up message. Each link hands its hidden
+    /// address to the system's opener.
+    /// </summary>
+    internal partial class TrialLicense
+    {
+        /// <summary>
+        /// A Win32Exception from Process.Start, raised when the system cannot open the address, is
+        /// ignored, as buttonSoundSettings_Click does.
+        /// </summary>
+        private static void OpenAddress(string address)
+        {
+            try
+            {
+                Process.Start(address);
+            }
+            catch (Win32Exception)
+            {
+            }
+        }
+
+        public void OpenHomePage()
+        {
+            OpenAddress(mr);
+        }
+
+        public void OpenFeedback()
+        {
+            OpenAddress(ms);
+        }
+
+        /// <summary>
+        /// The help topics (Help menu, toolbar and the main window's Help button).
+        /// </summary>
+        public void OpenHelp()
+        {
+            OpenAddress(ng);
+        }
+
+        /// <summary>
+        /// Shows the program's version, the version of its assembly.
+        /// </summary>
+        public void ShowAbout()
+        {
+            ShowMessage("Version " + typeof(TrialLicense).Assembly.GetName().Version);
+        }
+
+        /// <summary>
+        /// Runs at every start, hidden or not. While the program is not registered it tells how
+        /// many days of the trial are left. The message is posted to the message loop, so it
+        /// appears once start-up has returned there and does not hold start-up up.
+        /// </summary>
+        public void ShowAsyncMessage()
+        {
+            if (LicenseChecker.IsRegistered())
+            {
+                return;
+            }
+            long days = (GetTrialTimeLeft() + 86399) / 86400;
+            SynchronizationContext.Current?.Post(state => ShowMessage("Trial version: " + days + " days left."), null);
+        }
+
+        public void OpenMoreTool1()
+        {
+            OpenAddress(mt);
+        }
+
+        public void OpenMoreTool2()
+        {
+            OpenAddress(mu);
+        }
+
+        public void OpenMoreTool3()
+        {
+            OpenAddress(mv);
+        }
+
+        public void OpenMoreTool4()
+        {
+            OpenAddress(mw);
+        }
+
+        public void OpenMoreTool5()
+        {
+            OpenAddress(mx);
+        }
+
+        public void OpenMoreTool6()
+        {
+            OpenAddress(my);
+        }
+
+        public void OpenMoreTool7()
+        {
+            OpenAddress(mz);
+        }
+
+        public void OpenMoreTool8()
+        {
+            OpenAddress(na);
+        }
+
+        public void OpenMoreTool9()
+        {
+            OpenAddress(nb);
+        }
+
+        public void OpenMoreTool10()
+        {
+            OpenAddress(nc);
+        }
+
+        public void OpenMoreTool11()
+        {
+            OpenAddress(nd);
+        }
+
+        public void OpenMoreTool12()
+        {
+            OpenAddress(ne);
+        }
+
+        public void OpenMoreTool13()
+        {
+            OpenAddress(nf);
+        }
+    }
+}

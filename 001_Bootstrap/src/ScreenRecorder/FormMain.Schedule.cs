@@ -1,0 +1,52 @@
+using System;
+using Bootstrap;
+namespace ScreenRecorder
+{
+    public partial class FormMain
+    {
+        /// <summary>
+        /// Every 500 ms while nothing records: starts the first profile whose start time has come
+        /// and whose stop time has not, unless its id is m_pst, the task that already ran.
+        /// StartScheduledRecording then hands over to timerScheduleStop.
+        /// </summary>
+        private void timerSchedule_Tick(object sender, EventArgs e)
+        {
+            if (m_st == null || m_WorkingStatus != CaptureFlags.Stopped)
+            {
+                return;
+            }
+            DateTime now = DateTime.Now;
+            foreach (Profile profile in m_st)
+            {
+                if (profile.TaskId != m_pst && profile.StartTime <= now && now < profile.StopTime)
+                {
+                    StartScheduledRecording(profile.Source, profile.OutputFolder, profile.FrameRate, profile.TaskId);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Every 500 ms while a scheduled recording runs: once the stop time of task m_pst has
+        /// come, or the task is gone or the recording was stopped by hand, stops it and hands back
+        /// to timerSchedule. m_pst keeps the id, so the task does not start again.
+        /// </summary>
+        private void timerScheduleStop_Tick(object sender, EventArgs e)
+        {
+            Profile running = null;
+            if (m_st != null)
+            {
+                running = m_st.Find(profile => profile.TaskId == m_pst);
+            }
+            if (running != null && DateTime.Now < running.StopTime && m_WorkingStatus != CaptureFlags.Stopped)
+            {
+                return;
+            }
+            // The timer is switched off first: an error box from StopRecord runs its own message
+            // loop, in which further ticks would try to stop again.
+            timerScheduleStop.Enabled = false;
+            StopRecord();
+            timerSchedule.Enabled = true;
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Bootstrap;
+using Xunit;
+using K = CloudServices.ParseClientHost;
+
+namespace ScreenRecorder.Tests
+{
+    public class HelpTests
+    {
+        /// <summary>
+        /// Runs the update check against stubs/ParseServer on the port of this project's
+        /// App.config, serving one version row with the given code, or with no server when the
+        /// code is 0; returns the buttons of the boxes it showed.
+        /// </summary>
+        private static string CheckForUpdate(FormMain form, bool manual, int versionCode)
+        {
+            if (versionCode == 0)
+            {
+                return ModalCloser.Run(() => ModalCloser.Call(form, "SetRecordingActive", manual), 3000);
+            }
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ParseServer/bin/Debug/net48/ParseServer.exe"));
+            string data = Path.GetTempFileName();
+            File.WriteAllText(data, "{\"" + K.VersionClassName + "\": [{\"objectId\": \"v\", \"" + K.TypeKey + "\": 1, \"" + K.VersionNameKey + "\": \"9.9\", \""
+                + K.VersionCodeKey + "\": " + versionCode + ", \"" + K.LinkKey + "\": \"http://127.0.0.1:1/\", \"" + K.OrderKey + "\": 1, \"" + K.SubscribeFunctionName + "\": \"v\"}]}");
+            using (Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 1339 \"" + data + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                try
+                {
+                    server.StandardOutput.ReadLine();
+                    return ModalCloser.Run(() => ModalCloser.Call(form, "SetRecordingActive", manual), 5000);
+                }
+                finally
+                {
+                    server.Kill();
+                    server.WaitForExit();
+                    File.Delete(data);
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckOffersOnlyAHigherVersionCode()
+        {
+            using (FormMain form = new FormMain())
+            {
+                // This program is 1.0.0, version code 100.
+                Assert.Equal("YesNo;", CheckForUpdate(form, false, 101));
+                Assert.Equal("OK;", CheckForUpdate(form, true, 100));
+                // At start-up an unreachable server, like an equal version, shows nothing.
+                Assert.Equal("", CheckForUpdate(form, false, 0));
+            }
+        }
+
+        [Fact]
+        public void HelpAndToolLinksKeepRunningWhenNoBrowserOpensThem()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ModalCloser.Call(form, "menuItemHelpTopics_Click", null, EventArgs.Empty);
+                ModalCloser.Call(form, "menuItemTool13_Click", null, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Opens Tools > Camera with the engine reporting the given cameras; returns the listed
+        /// names, and presses Connect when it is enabled.
+        /// </summary>
+        private static string OpenCameraDialog(FormMain form, string devices)
+        {
+            Environment.SetEnvironmentVariable("RECORDER_ENGINE_DEVICES", devices);
+            string listed = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                FormConnectCamera dialog = Application.OpenForms.OfType<FormConnectCamera>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    listed = string.Join(",", dialog.Controls.OfType<ListBox>().Single().Items.Cast<string>());
+                    Button connect = (Button)dialog.AcceptButton;
+                    if (connect.Enabled)
+                    {
+                        connect.PerformClick();
+                    }
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            ModalCloser.Call(form, "menuItemCamera_Click", null, EventArgs.Empty);
+            timer.Stop();
+            Environment.SetEnvironmentVariable("RECORDER_ENGINE_DEVICES", null);
+            return listed;
+        }
+
+        [Fact]
+        public void CameraDialogConnectsTheOnlyCameraAndCannotConnectNone()
+        {
+            using (FormMain form = new FormMain())
+            {
+                TrialLicense.GetInstance().SetCamera("");
+                Assert.Equal("", OpenCameraDialog(form, ""));
+                Assert.Equal("", TrialLicense.GetInstance().GetCamera());
+                Assert.Equal("Test camera", OpenCameraDialog(form, "1=Test microphone;2=Test camera"));
+                Assert.Equal("Test camera", TrialLicense.GetInstance().GetCamera());
+                TrialLicense.GetInstance().SetCamera("");
+            }
+        }
+    }
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Bootstrap;
+using Xunit;
+
+namespace ScreenRecorder.Tests
+{
+    public class SourceTests
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Private).GetValue(target);
+        }
+
+        private static void Call(object target, string name, params object[] args)
+        {
+            target.GetType().GetMethod(name, Private).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Starts xlogo and waits until its window is listed.
+        /// </summary>
+        private static Process StartXlogo()
+        {
+            int count = WindowEnumerator.GetWindows("XLogo").Count;
+            Process process = Process.Start("xlogo");
+            for (int i = 0; i < 100 && WindowEnumerator.GetWindows("XLogo").Count == count; i++)
+            {
+                Thread.Sleep(50);
+            }
+            return process;
+        }
+
+        private static int IndexOf(ComboBox windows, IntPtr handle)
+        {
+            return windows.Items.Cast<WindowChoice>().ToList().FindIndex(c => c.Handle == handle);
+        }
+
+        [Fact]
+        public void WindowSourceListsDesktopThenOtherWindowsAndRefreshRebuilds()
+        {
+            Process xlogo = StartXlogo();
+            try
+            {
+                FormMain form = new FormMain();
+                ComboBox windows = Get<ComboBox>(form, "comboBoxWindows");
+                Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
+                Assert.Equal(NativeMethods.GetDesktopWindow(), ((WindowChoice)windows.Items[0]).Handle);
+                Assert.Contains("XLogo", windows.Items.Cast<WindowChoice>().Skip(1).Select(c => c.ToString()));
+                xlogo.Kill();
+                xlogo.WaitForExit();
+                for (int i = 0; i < 100 && WindowEnumerator.GetWindows("XLogo").Count > 0; i++)
+                {
+                    Thread.Sleep(50);
+                }
+                Call(form, "buttonRefreshWindows_Click", null, EventArgs.Empty);
+                Assert.DoesNotContain("XLogo", windows.Items.Cast<WindowChoice>().Select(c => c.Title));
+            }
+            finally
+            {
+                if (!xlogo.HasExited)
+                {
+                    xlogo.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void ChoosingAHiddenLowerWindowShowsAndRaisesIt()
+        {
+            Process lower = StartXlogo();
+            IntPtr handle = WindowEnumerator.GetWindows("XLogo")[0].Handle();
+            Process upper = StartXlogo();
+            try
+            {
+                FormMain form = new FormMain();
+                ComboBox windows = Get<ComboBox>(form, "comboBoxWindows");
+                Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
+                NativeMethods.ShowWindow(handle, 0);
+                windows.SelectedIndex = IndexOf(windows, handle);
+                Assert.True(NativeMethods.IsWindowVisible(handle));
+                Assert.Equal(handle, WindowEnumerator.GetWindows("XLogo")[0].Handle());
+            }
+            finally
+            {
+                lower.Kill();
+                upper.Kill();
+            }
+        }
+
+        [Fact]
+        public void RegionHighlightNeedsNonzeroWidthAndHeight()
+        {
+            TrialLicense.GetInstance().SetSourceHighlightEnabled(true);
+            FormMain form = new FormMain();
+            System.Windows.Forms.Timer highlight = Get<System.Windows.Forms.Timer>(form, "timerHighlight");
+            Get<NumberBox>(form, "numberBoxWidth").Text = "0";
+            Get<NumberBox>(form, "numberBoxHeight").Text = "40";
+            Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
+            Assert.False(highlight.Enabled);
+            Get<NumberBox>(form, "numberBoxWidth").Text = "50";
+            Call(form, "EnableHighlight", true);
+            Assert.True(highlight.Enabled);
+        }
+
+        /// <summary>
+        /// Opens the region dialog from FormMain with the boxes holding x, y, width and height,
+        /// lets act work on the open dialog and returns the boxes' texts afterwards.
+        /// </summary>
+        private static string RunRegionDialog(string[] boxes, Action<FormFakeDialog> act)
+        {
+            string[] names = { "numberBoxX", "numberBoxY", "numberBoxWidth", "numberBoxHeight" };
+            FormMain form = new FormMain();
+            Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
+            for (int i = 0; i < 4; i++)
+            {
+                Get<NumberBox>(form, names[i]).Text = boxes[i];
+            }
+            EventHandler idle = null;
+            idle = delegate
+            {
+                FormFakeDialog dialog = Application.OpenForms.OfType<FormFakeDialog>().FirstOrDefault();
+                if (dialog != null && dialog.Visible)
+                {
+                    Application.Idle -= idle;
+                    act(dialog);
+                }
+            };
+            Application.Idle += idle;
+            Call(form, "buttonSelectRegion_Click", null, EventArgs.Empty);
+            return string.Join(",", names.Select(n => Get<NumberBox>(form, n).Text));
+        }
+
+        [Fact]
+        public void DraggedRectangleFillsTheBoxes()
+        {
+            int previousWidth = -1;
+            string boxes = RunRegionDialog(new[] { "10", "20", "0", "30" }, delegate (FormFakeDialog dialog)
+            {
+                previousWidth = dialog.RegionWidth;
+                Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+                Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 100, 50, 0));
+                Call(dialog, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 100, 50, 0));
+            });
+            Assert.Equal(0, previousWidth);
+            Assert.Equal("100,50,200,150", boxes);
+        }
+
+        [Fact]
+        public void EscapeKeepsTheBoxesAndTheDialogGotThePreviousRegion()
+        {
+            string previous = null;
+            string boxes = RunRegionDialog(new[] { "10", "20", "30", "40" }, delegate (FormFakeDialog dialog)
+            {
+                previous = dialog.RegionX + "," + dialog.RegionY + "," + dialog.RegionWidth + "," + dialog.RegionHeight;
+                Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+                Call(dialog, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+                Call(dialog, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            });
+            Assert.Equal("10,20,30,40", previous);
+            Assert.Equal("10,20,30,40", boxes);
+        }
+    }
+}
