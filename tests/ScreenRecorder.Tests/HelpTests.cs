@@ -30,12 +30,16 @@ namespace ScreenRecorder.Tests
             {
                 try
                 {
-                    server.StandardOutput.ReadLine();
+                    // The server prints one line once it listens; none when the port is taken.
+                    Assert.NotNull(server.StandardOutput.ReadLine());
                     return ModalCloser.Run(() => ModalCloser.Call(form, "SetRecordingActive", manual), 5000);
                 }
                 finally
                 {
-                    server.Kill();
+                    if (!server.HasExited)
+                    {
+                        server.Kill();
+                    }
                     server.WaitForExit();
                     File.Delete(data);
                 }
@@ -66,8 +70,8 @@ namespace ScreenRecorder.Tests
         }
 
         /// <summary>
-        /// Opens Tools > Camera with the engine reporting the given cameras; returns the listed
-        /// names, and presses Connect when it is enabled.
+        /// Opens Tools > Camera with the given engine devices, presses Connect when enabled and
+        /// returns the listed names.
         /// </summary>
         private static string OpenCameraDialog(FormMain form, string devices)
         {

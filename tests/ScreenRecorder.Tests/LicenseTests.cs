@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Resources2;
@@ -53,6 +54,11 @@ namespace ScreenRecorder.Tests
             }
         }
 
+        private static void Click(FormMain form, string handler)
+        {
+            typeof(FormMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
         private static long Now()
         {
             return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -98,10 +104,11 @@ namespace ScreenRecorder.Tests
         [Fact]
         public void StatesMapToSettingsAndBack()
         {
-            Assert.Equal(29, license.MapToSetting(TrialLicense.LicenseStateTrial));
-            Assert.Equal(30, license.MapToSetting(TrialLicense.LicenseStateLimited));
-            Assert.Equal(TrialLicense.LicenseStateLimited, license.MapFromSetting(30));
-            Assert.Equal(0, license.MapFromSetting(28));
+            Assert.Equal(29, license.MapToSetting(TrialLicense.LicenseStateLimited));
+            Assert.Equal(30, license.MapToSetting(2));
+            Assert.Equal(31, license.MapToSetting(3));
+            Assert.Equal(TrialLicense.LicenseStateLimited, license.MapFromSetting(29));
+            Assert.Equal(TrialLicense.LicenseStateTrial, license.MapFromSetting(28));
         }
 
         [Fact]
@@ -125,7 +132,7 @@ namespace ScreenRecorder.Tests
         {
             using (FormMain form = new FormMain())
             {
-                ModalCloser.Call(form, "menuItemBuy_Click", null, EventArgs.Empty);
+                Click(form, "menuItemBuy_Click");
             }
         }
 
@@ -156,7 +163,7 @@ namespace ScreenRecorder.Tests
                 }
             };
             timer.Start();
-            ModalCloser.Call(form, "toolStripButtonRegister_Click", null, EventArgs.Empty);
+            Click(form, "toolStripButtonRegister_Click");
             for (int i = 0; i < 200 && boxes == 0; i++)
             {
                 Application.DoEvents();
@@ -191,10 +198,37 @@ namespace ScreenRecorder.Tests
                 }
                 finally
                 {
-                    server.Kill();
+                    if (!server.HasExited)
+                    {
+                        server.Kill();
+                    }
                     File.Delete(data);
                 }
             }
+        }
+
+        /// <summary>
+        /// The settings dialog's two gated options, during the running trial (the setup time is
+        /// cleared, so the first read starts the trial).
+        /// </summary>
+        [Fact]
+        public void TrialRefusesTheGatedOptions()
+        {
+            FormSettings form = new FormSettings();
+            CheckBox saveWinRec = ModalCloser.Field<CheckBox>(form, "m_SaveWinRec");
+            CheckBox autoCap = ModalCloser.Field<CheckBox>(form, "m_AutoCap");
+            CheckBox clipSave = ModalCloser.Field<CheckBox>(form, "m_ClipSave");
+            saveWinRec.Checked = true;
+            autoCap.Checked = true;
+            string boxes = ModalCloser.Run(() =>
+            {
+                ModalCloser.Call(form, "OnClickSaveWinRec", null, EventArgs.Empty);
+                ModalCloser.Call(form, "OnClickAutoCap", null, EventArgs.Empty);
+            });
+            Assert.Equal(2, boxes.Split(';').Length - 1);
+            Assert.False(saveWinRec.Checked);
+            Assert.False(autoCap.Checked);
+            Assert.False(clipSave.Checked);
         }
     }
 }

@@ -89,28 +89,5 @@ namespace ScreenRecorder.Tests
             Assert.False(TrialLicense.GetInstance().IsRegistryValuePresent());
             Assert.Equal(10, TrialLicense.GetInstance().GetFrameRate());
         }
-
-        [Fact]
-        public void UnpaidLicenceDoesNotRefuseTheGatedOptions()
-        {
-            // Without a code from the licence server the licence state is 0, neither trial (1)
-            // nor limited (2), which are the states the two gates refuse.
-            FormSettings form = new FormSettings();
-            CheckBox saveWinRec = ModalCloser.Field<CheckBox>(form, "m_SaveWinRec");
-            CheckBox autoCap = ModalCloser.Field<CheckBox>(form, "m_AutoCap");
-            CheckBox clipSave = ModalCloser.Field<CheckBox>(form, "m_ClipSave");
-            saveWinRec.Checked = true;
-            autoCap.Checked = true;
-            string boxes = ModalCloser.Run(() =>
-            {
-                ModalCloser.Call(form, "OnClickSaveWinRec", null, EventArgs.Empty);
-                ModalCloser.Call(form, "OnClickAutoCap", null, EventArgs.Empty);
-            });
-            Assert.Equal("", boxes);
-            Assert.True(saveWinRec.Checked);
-            Assert.True(autoCap.Checked);
-            // Checking auto capture turned clipboard saving on.
-            Assert.True(clipSave.Checked);
-        }
     }
 }

@@ -27,7 +27,8 @@ namespace ScreenRecorder.Tests
                     form.Show();
                     NotifyIcon tray = (NotifyIcon)RecordsTests.Field(form, "notifyIcon");
                     Assert.True(tray.Visible);
-                    RecordsTests.Call(form, "FormMain_Paint", form, null);
+                    // The trial message that start-up posts is closed as it comes.
+                    ModalCloser.Run(() => RecordsTests.Call(form, "FormMain_Paint", form, null), 2000);
                     Assert.False(form.Visible);
                     Assert.False(tray.Visible);
                     form.Visible = true;

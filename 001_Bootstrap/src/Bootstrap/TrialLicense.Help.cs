@@ -54,7 +54,7 @@ namespace Bootstrap
 
         /// <summary>
         /// Runs at every start, hidden or not. While the program is not registered it tells how
-        /// many days of the trial are left. The message is posted to the message loop, so it
+        /// many whole days of the trial are left. The message is posted to the message loop, so it
         /// appears once start-up has returned there and does not hold start-up up.
         /// </summary>
         public void ShowAsyncMessage()
@@ -63,7 +63,7 @@ namespace Bootstrap
             {
                 return;
             }
-            long days = (GetTrialTimeLeft() + 86399) / 86400;
+            long days = GetTrialTimeLeft() / 86400;
             SynchronizationContext.Current?.Post(state => ShowMessage("Trial version: " + days + " days left."), null);
         }
 

@@ -7,14 +7,16 @@ namespace Bootstrap
     internal partial class TrialLicense
     {
         /// <summary>
-        /// The licence state of a trial licence, as GetLicenseState reports it.
+        /// The state of a valid licence that no server-issued code activated: the running trial.
+        /// It shares 0 with no licence at all, which is why the settings' gates test
+        /// HasValidLicense first.
         /// </summary>
-        public static int LicenseStateTrial { get { return mf; } }
+        public static int LicenseStateTrial { get { return me; } }
 
         /// <summary>
-        /// The licence state of a limited licence; it counts as paid, but some options stay closed.
+        /// The state of an activated licence that is not paid (HasPaidLicense counts 2 and 3).
         /// </summary>
-        public static int LicenseStateLimited { get { return mg; } }
+        public static int LicenseStateLimited { get { return mf; } }
 
         /// <summary>
         /// The first way to a valid licence: the 15-day trial is still running.
