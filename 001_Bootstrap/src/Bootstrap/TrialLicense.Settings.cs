@@ -130,7 +130,7 @@ namespace Bootstrap
 
         /// <summary>
         /// The default output folder: the user's videos folder, or the documents folder where
-        /// the system has none.
+        /// the system has none. It is created when it does not exist yet.
         /// </summary>
         private string oq()
         {
@@ -139,6 +139,7 @@ namespace Bootstrap
             {
                 folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
+            System.IO.Directory.CreateDirectory(folder);
             return folder;
         }
 
