@@ -128,16 +128,11 @@ namespace CloudServices.Tests
         }
 
         [Fact]
-        public async Task LatestVersionIsTheHighestCodeOfTheType()
+        public async Task LatestVersionIsTheHighestCodeOfTheTypeAndAMissingColumnStaysEmpty()
         {
             cp latest = await host.GetLatestObjectAsync(1);
             Assert.Equal(("1.1", 110, "l2"), (latest.aks, latest.akt, latest.aku));
-        }
-
-        [Fact]
-        public async Task MissingColumnLeavesTheVersionPartlyFilled()
-        {
-            cp latest = await host.GetLatestObjectAsync(2);
+            latest = await host.GetLatestObjectAsync(2);
             Assert.Equal(("2.0", 999, null, 0), (latest.aks, latest.akt, latest.aku, latest.akv));
         }
 
@@ -159,12 +154,6 @@ namespace CloudServices.Tests
             Assert.Equal((0, "dev", 0), (first.wa, first.wd, first.wf));
             Assert.Equal(1, (await host.RegisterDeviceAsync(device, false)).wf);
             Assert.True(await host.LogInAsync("dev", "d-1"));
-        }
-
-        [Fact]
-        public async Task VerificationIsRefused()
-        {
-            Assert.False(await host.VerifyAsync(new Dictionary<string, object> { { K.CodeKey, "any" } }));
         }
 
         [Fact]

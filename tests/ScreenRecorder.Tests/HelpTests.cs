@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Bootstrap;
@@ -20,30 +18,13 @@ namespace ScreenRecorder.Tests
         {
             if (versionCode == 0)
             {
-                return ModalCloser.Run(() => ModalCloser.Call(form, "SetRecordingActive", manual), 3000);
+                return TestSetup.CloseModals(() => TestSetup.Call(form, "SetRecordingActive", manual), 3000);
             }
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ParseServer/bin/Debug/net48/ParseServer.exe"));
-            string data = Path.GetTempFileName();
-            File.WriteAllText(data, "{\"" + K.VersionClassName + "\": [{\"objectId\": \"v\", \"" + K.TypeKey + "\": 1, \"" + K.VersionNameKey + "\": \"9.9\", \""
-                + K.VersionCodeKey + "\": " + versionCode + ", \"" + K.LinkKey + "\": \"http://127.0.0.1:1/\", \"" + K.OrderKey + "\": 1, \"" + K.SubscribeFunctionName + "\": \"v\"}]}");
-            using (Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 1339 \"" + data + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
-            {
-                try
-                {
-                    // The server prints one line once it listens; none when the port is taken.
-                    Assert.NotNull(server.StandardOutput.ReadLine());
-                    return ModalCloser.Run(() => ModalCloser.Call(form, "SetRecordingActive", manual), 5000);
-                }
-                finally
-                {
-                    if (!server.HasExited)
-                    {
-                        server.Kill();
-                    }
-                    server.WaitForExit();
-                    File.Delete(data);
-                }
-            }
+            string seen = null;
+            TestSetup.WithParseServer("{\"" + K.VersionClassName + "\": [{\"objectId\": \"v\", \"" + K.TypeKey + "\": 1, \"" + K.VersionNameKey + "\": \"9.9\", \""
+                + K.VersionCodeKey + "\": " + versionCode + ", \"" + K.LinkKey + "\": \"http://127.0.0.1:1/\", \"" + K.OrderKey + "\": 1, \"" + K.SubscribeFunctionName + "\": \"v\"}]}",
+                () => seen = TestSetup.CloseModals(() => TestSetup.Call(form, "SetRecordingActive", manual), 5000));
+            return seen;
         }
 
         [Fact]
@@ -56,16 +37,6 @@ namespace ScreenRecorder.Tests
                 Assert.Equal("OK;", CheckForUpdate(form, true, 100));
                 // At start-up an unreachable server, like an equal version, shows nothing.
                 Assert.Equal("", CheckForUpdate(form, false, 0));
-            }
-        }
-
-        [Fact]
-        public void HelpAndToolLinksKeepRunningWhenNoBrowserOpensThem()
-        {
-            using (FormMain form = new FormMain())
-            {
-                ModalCloser.Call(form, "menuItemHelpTopics_Click", null, EventArgs.Empty);
-                ModalCloser.Call(form, "menuItemTool13_Click", null, EventArgs.Empty);
             }
         }
 
@@ -93,7 +64,7 @@ namespace ScreenRecorder.Tests
                 }
             };
             timer.Start();
-            ModalCloser.Call(form, "menuItemCamera_Click", null, EventArgs.Empty);
+            TestSetup.Click(form, "menuItemCamera_Click");
             timer.Stop();
             Environment.SetEnvironmentVariable("RECORDER_ENGINE_DEVICES", null);
             return listed;

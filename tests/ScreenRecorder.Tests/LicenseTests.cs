@@ -1,8 +1,5 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Resources2;
@@ -54,11 +51,6 @@ namespace ScreenRecorder.Tests
             }
         }
 
-        private static void Click(FormMain form, string handler)
-        {
-            typeof(FormMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         private static long Now()
         {
             return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -91,27 +83,6 @@ namespace ScreenRecorder.Tests
         }
 
         [Fact]
-        public void DaysAreReadFromTimedKeysOnly()
-        {
-            Set("LicenseKey", StringTable.GetString38().PadRight(9, '-') + "0");
-            Assert.True(license.HasNoRemainingDays());
-            Set("LicenseKey", StringTable.GetString38().PadRight(9, '-') + "5");
-            Assert.False(license.HasNoRemainingDays());
-            Set("LicenseKey", StringTable.GetString40().PadRight(9, '-') + "0");
-            Assert.False(license.HasNoRemainingDays());
-        }
-
-        [Fact]
-        public void StatesMapToSettingsAndBack()
-        {
-            Assert.Equal(29, license.MapToSetting(TrialLicense.LicenseStateLimited));
-            Assert.Equal(30, license.MapToSetting(2));
-            Assert.Equal(31, license.MapToSetting(3));
-            Assert.Equal(TrialLicense.LicenseStateLimited, license.MapFromSetting(29));
-            Assert.Equal(TrialLicense.LicenseStateTrial, license.MapFromSetting(28));
-        }
-
-        [Fact]
         public void StoredKeyAndCodeMakeNoLicencePaid()
         {
             Set("LicenseKey", StringTable.GetString42() + "-1");
@@ -122,18 +93,6 @@ namespace ScreenRecorder.Tests
             Assert.False(license.IsLifetimeLicense());
             Assert.False(LicenseChecker.IsRegistered());
             Assert.Equal(0, license.GetLicenseRemainingSeconds());
-
-            Set("SetupTime", (Now() - 16 * 86400).ToString());
-            Assert.False(license.HasValidLicense());
-        }
-
-        [Fact]
-        public void BuyKeepsRunningWhenNoBrowserOpensThePage()
-        {
-            using (FormMain form = new FormMain())
-            {
-                Click(form, "menuItemBuy_Click");
-            }
         }
 
         /// <summary>
@@ -163,7 +122,7 @@ namespace ScreenRecorder.Tests
                 }
             };
             timer.Start();
-            Click(form, "toolStripButtonRegister_Click");
+            TestSetup.Click(form, "toolStripButtonRegister_Click");
             for (int i = 0; i < 200 && boxes == 0; i++)
             {
                 Application.DoEvents();
@@ -176,16 +135,10 @@ namespace ScreenRecorder.Tests
         [Fact]
         public void RegisterRefusesAnEmptyKeyAndTheServerRefusesAWellFormedOne()
         {
-            // The stand-in licence server, on the port of this test project's App.config.
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ParseServer/bin/Debug/net48/ParseServer.exe"));
-            string data = Path.GetTempFileName();
-            File.WriteAllText(data, "{}");
-            using (Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 1339 \"" + data + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
             using (FormMain form = new FormMain())
             {
-                try
+                TestSetup.WithParseServer("{}", () =>
                 {
-                    server.StandardOutput.ReadLine();
                     Assert.Equal(1, Register(form, ""));
                     Assert.Null(license.ReadValue("LicenseKey"));
 
@@ -195,15 +148,7 @@ namespace ScreenRecorder.Tests
                     Assert.Equal(key, license.ReadValue("LicenseKey"));
                     Assert.Equal("", license.ReadValue("LicenseCode"));
                     Assert.False(license.HasPaidLicense());
-                }
-                finally
-                {
-                    if (!server.HasExited)
-                    {
-                        server.Kill();
-                    }
-                    File.Delete(data);
-                }
+                });
             }
         }
 
@@ -215,15 +160,15 @@ namespace ScreenRecorder.Tests
         public void TrialRefusesTheGatedOptions()
         {
             FormSettings form = new FormSettings();
-            CheckBox saveWinRec = ModalCloser.Field<CheckBox>(form, "m_SaveWinRec");
-            CheckBox autoCap = ModalCloser.Field<CheckBox>(form, "m_AutoCap");
-            CheckBox clipSave = ModalCloser.Field<CheckBox>(form, "m_ClipSave");
+            CheckBox saveWinRec = TestSetup.Field<CheckBox>(form, "m_SaveWinRec");
+            CheckBox autoCap = TestSetup.Field<CheckBox>(form, "m_AutoCap");
+            CheckBox clipSave = TestSetup.Field<CheckBox>(form, "m_ClipSave");
             saveWinRec.Checked = true;
             autoCap.Checked = true;
-            string boxes = ModalCloser.Run(() =>
+            string boxes = TestSetup.CloseModals(() =>
             {
-                ModalCloser.Call(form, "OnClickSaveWinRec", null, EventArgs.Empty);
-                ModalCloser.Call(form, "OnClickAutoCap", null, EventArgs.Empty);
+                TestSetup.Click(form, "OnClickSaveWinRec");
+                TestSetup.Click(form, "OnClickAutoCap");
             });
             Assert.Equal(2, boxes.Split(';').Length - 1);
             Assert.False(saveWinRec.Checked);

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Bootstrap;
@@ -14,40 +13,6 @@ namespace ScreenRecorder.Tests
     /// </summary>
     public class RecordingTests
     {
-        private static object Call(FormMain form, string name, params object[] args)
-        {
-            return typeof(FormMain).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
-        private static FieldInfo Field(string name)
-        {
-            return typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-        }
-
-        /// <summary>
-        /// Calls a member while a timer closes the message boxes it shows.
-        /// </summary>
-        private static object CallClosingBoxes(FormMain form, string name, params object[] args)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (open.Modal)
-                    {
-                        open.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            object result = Call(form, name, args);
-            timer.Stop();
-            return result;
-        }
-
         /// <summary>
         /// A main window with its audio list loaded as on start, which switches record-audio off
         /// when the engine lists no audio device.
@@ -55,7 +20,7 @@ namespace ScreenRecorder.Tests
         private static FormMain NewForm()
         {
             FormMain form = new FormMain();
-            Call(form, "LoadAudioDevices");
+            TestSetup.Call(form, "LoadAudioDevices");
             return form;
         }
 
@@ -75,17 +40,17 @@ namespace ScreenRecorder.Tests
         {
             string folder = NewFolder();
             FormMain form = NewForm();
-            Assert.Equal(0, Call(form, "StartRecording", EncodeFlags.FullScreen, folder, 10));
-            Assert.Equal(CaptureFlags.Recording, Field("m_WorkingStatus").GetValue(form));
+            Assert.Equal(0, TestSetup.Call(form, "StartRecording", EncodeFlags.FullScreen, folder, 10));
+            Assert.Equal(CaptureFlags.Recording, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
             Thread.Sleep(1000);
-            Assert.Equal(0, Call(form, "PauseRecord"));
-            Assert.Equal(CaptureFlags.Paused, Field("m_WorkingStatus").GetValue(form));
+            Assert.Equal(0, TestSetup.Call(form, "PauseRecord"));
+            Assert.Equal(CaptureFlags.Paused, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
             Thread.Sleep(1000);
-            Assert.Equal(0, Call(form, "ResumeRecord"));
+            Assert.Equal(0, TestSetup.Call(form, "ResumeRecord"));
             Thread.Sleep(1000);
-            Assert.Equal(0, Call(form, "StopRecord"));
-            Assert.Equal(CaptureFlags.Stopped, Field("m_WorkingStatus").GetValue(form));
-            Assert.Equal(IntPtr.Zero, Field("m_RecorderHandle").GetValue(form));
+            Assert.Equal(0, TestSetup.Call(form, "StopRecord"));
+            Assert.Equal(CaptureFlags.Stopped, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
+            Assert.Equal(IntPtr.Zero, TestSetup.Field<IntPtr>(form, "m_RecorderHandle"));
 
             string file = Assert.Single(Directory.GetFiles(folder));
             byte[] data = File.ReadAllBytes(file);
@@ -103,7 +68,7 @@ namespace ScreenRecorder.Tests
             {
                 Assert.Equal(Screen.PrimaryScreen.Bounds.Size, first.Size);
             }
-            ListView records = (ListView)Field("listViewRecords").GetValue(form);
+            ListView records = TestSetup.Field<ListView>(form, "listViewRecords");
             Assert.Equal(file, records.Items[0].SubItems[1].Text);
 
             TaskStore store = new TaskStore();
@@ -122,11 +87,13 @@ namespace ScreenRecorder.Tests
         {
             FormMain form = NewForm();
             IntPtr unknown = new IntPtr(int.MaxValue);
-            Field("m_WorkingStatus").SetValue(form, CaptureFlags.Recording);
-            Field("m_RecorderHandle").SetValue(form, unknown);
-            Assert.True((int)CallClosingBoxes(form, "StopRecord") < 0);
-            Assert.Equal(CaptureFlags.Recording, Field("m_WorkingStatus").GetValue(form));
-            Assert.Equal(unknown, Field("m_RecorderHandle").GetValue(form));
+            TestSetup.SetField(form, "m_WorkingStatus", CaptureFlags.Recording);
+            TestSetup.SetField(form, "m_RecorderHandle", unknown);
+            int result = 0;
+            TestSetup.CloseModals(() => result = (int)TestSetup.Call(form, "StopRecord"));
+            Assert.True(result < 0);
+            Assert.Equal(CaptureFlags.Recording, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
+            Assert.Equal(unknown, TestSetup.Field<IntPtr>(form, "m_RecorderHandle"));
         }
 
         /// <summary>
@@ -137,10 +104,10 @@ namespace ScreenRecorder.Tests
         {
             string notAFolder = Path.GetTempFileName();
             FormMain form = NewForm();
-            int result = (int)Call(form, "StartRecording", EncodeFlags.FullScreen, notAFolder + Path.DirectorySeparatorChar, 10);
+            int result = (int)TestSetup.Call(form, "StartRecording", EncodeFlags.FullScreen, notAFolder + Path.DirectorySeparatorChar, 10);
             Assert.True(result < 0);
-            Assert.Equal(CaptureFlags.Stopped, Field("m_WorkingStatus").GetValue(form));
-            Assert.Equal(IntPtr.Zero, Field("m_RecorderHandle").GetValue(form));
+            Assert.Equal(CaptureFlags.Stopped, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
+            Assert.Equal(IntPtr.Zero, TestSetup.Field<IntPtr>(form, "m_RecorderHandle"));
             File.Delete(notAFolder);
         }
 
@@ -152,14 +119,14 @@ namespace ScreenRecorder.Tests
         {
             string folder = NewFolder();
             FormMain form = NewForm();
-            Assert.Equal(0, Call(form, "StartRecording", EncodeFlags.FullScreen, folder, 10));
-            Field("m_SaveTimeOutSeconds").SetValue(form, TrialLicense.UnpaidRecordingSeconds - 2);
-            CallClosingBoxes(form, "timerElapsed_Tick", null, EventArgs.Empty);
-            Assert.Equal(CaptureFlags.Recording, Field("m_WorkingStatus").GetValue(form));
-            CallClosingBoxes(form, "timerElapsed_Tick", null, EventArgs.Empty);
-            Assert.Equal(CaptureFlags.Stopped, Field("m_WorkingStatus").GetValue(form));
+            Assert.Equal(0, TestSetup.Call(form, "StartRecording", EncodeFlags.FullScreen, folder, 10));
+            TestSetup.SetField(form, "m_SaveTimeOutSeconds", TrialLicense.UnpaidRecordingSeconds - 2);
+            TestSetup.CloseModals(() => TestSetup.Click(form, "timerElapsed_Tick"));
+            Assert.Equal(CaptureFlags.Recording, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
+            TestSetup.CloseModals(() => TestSetup.Click(form, "timerElapsed_Tick"));
+            Assert.Equal(CaptureFlags.Stopped, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
 
-            ListView records = (ListView)Field("listViewRecords").GetValue(form);
+            ListView records = TestSetup.Field<ListView>(form, "listViewRecords");
             TaskStore store = new TaskStore();
             store.Open();
             store.Remove(records.Items[0].Text, records.Items[0].SubItems[1].Text);

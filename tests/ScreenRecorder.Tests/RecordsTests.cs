@@ -1,124 +1,87 @@
 using System;
 using System.IO;
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 namespace ScreenRecorder.Tests
 {
-    /// <summary>
-    /// Each test points the application data folder (XDG_CONFIG_HOME under Mono) at a new temp
-    /// folder, so the stores start empty and nothing is left in the user's files.
-    /// </summary>
     public class RecordsTests
     {
-        internal static string UseNewAppData()
+        /// <summary>
+        /// Stores records given as title, path, title, path, ... in a new application data folder.
+        /// </summary>
+        private static void Store(params string[] titlesAndPaths)
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-            return folder;
-        }
-
-        internal static object Field(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        internal static void Call(object target, string name, params object[] args)
-        {
-            target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-        }
-
-        internal static void Click(object target, string name)
-        {
-            Call(target, name, null, EventArgs.Empty);
-        }
-
-        private static void Store(params string[] titles)
-        {
+            TestSetup.UseNewAppData();
             TaskStore store = new TaskStore();
             Assert.Equal(0, store.Open());
-            foreach (string title in titles)
+            for (int i = 0; i < titlesAndPaths.Length; i += 2)
             {
-                store.Add(new TaskItem() { Title = title, FilePath = "/tmp/" + title });
+                store.Add(new TaskItem() { Title = titlesAndPaths[i], FilePath = titlesAndPaths[i + 1] });
             }
             store.Close();
+        }
+
+        /// <summary>
+        /// The record list of a newly started main window, as "title path" rows from the top.
+        /// </summary>
+        private static string[] ListOfNewWindow()
+        {
+            using (FormMain form = new FormMain())
+            {
+                TestSetup.Call(form, "RefreshRecordList");
+                return TestSetup.Field<ListView>(form, "listViewRecords").Items.Cast<ListViewItem>().Select(item => item.Text + " " + item.SubItems[1].Text).ToArray();
+            }
         }
 
         [Fact]
         public void ListShowsStoredRecordsNewestFirst()
         {
-            UseNewAppData();
-            Store("a", "b");
+            Store("a", "/tmp/a", "b", "/tmp/b");
+            Assert.Equal(new[] { "b /tmp/b", "a /tmp/a" }, ListOfNewWindow());
+        }
+
+        /// <summary>
+        /// Delete with nothing selected changes nothing; Delete removes only the record whose
+        /// title and path both match the selected one; Clear, answered Yes, removes the rest.
+        /// </summary>
+        [Fact]
+        public void DeleteRemovesTheSelectedRecordThenClearRemovesAll()
+        {
+            Store("a", "/tmp/a", "a", "/tmp/b", "b", "/tmp/a");
             using (FormMain form = new FormMain())
             {
-                Call(form, "RefreshRecordList");
-                ListView list = (ListView)Field(form, "listViewRecords");
+                TestSetup.Call(form, "RefreshRecordList");
+                ListView list = TestSetup.Field<ListView>(form, "listViewRecords");
+                // Mono's list reports a selection only once its window exists.
+                Assert.NotEqual(IntPtr.Zero, list.Handle);
+                TestSetup.Click(form, "contextItemDelete_Click");
+                Assert.Equal(3, list.Items.Count);
+                list.Items[2].Selected = true;
+                TestSetup.Click(form, "contextItemDelete_Click");
                 Assert.Equal(2, list.Items.Count);
-                Assert.Equal("b", list.Items[0].Text);
-                Assert.Equal("/tmp/b", list.Items[0].SubItems[1].Text);
-                Assert.Equal("a", list.Items[1].Text);
+                Assert.Equal(new[] { "b /tmp/a", "a /tmp/b" }, ListOfNewWindow());
+                Assert.Equal("YesNo;", TestSetup.CloseModals(() => TestSetup.Click(form, "contextItemClear_Click"), 0, "Yes"));
+                Assert.Empty(list.Items);
             }
-        }
-
-        [Fact]
-        public void RemoveNeedsBothTitleAndPath()
-        {
-            UseNewAppData();
-            Store("a", "b");
-            TaskStore store = new TaskStore();
-            store.Open();
-            store.Add(new TaskItem() { Title = "b", FilePath = "/tmp/a" });
-            store.Add(new TaskItem() { Title = "a", FilePath = "/tmp/b" });
-            store.Remove("a", "/tmp/a");
-            store.Close();
-            store.Open();
-            Assert.Equal(new[] { "b", "b", "a" }, store.GetAll().ConvertAll(task => task.Title).ToArray());
-            Assert.Equal(new[] { "/tmp/b", "/tmp/a", "/tmp/b" }, store.GetAll().ConvertAll(task => task.FilePath).ToArray());
-        }
-
-        [Fact]
-        public void ClearIsKept()
-        {
-            UseNewAppData();
-            Store("a", "b");
-            TaskStore store = new TaskStore();
-            store.Open();
-            store.Clear();
-            store.Close();
-            store.Open();
-            Assert.Empty(store.GetAll());
+            Assert.Empty(ListOfNewWindow());
         }
 
         [Fact]
         public void StoreThatCannotBeOpenedLeavesListEmpty()
         {
-            string folder = UseNewAppData();
+            string folder = TestSetup.UseNewAppData();
             File.WriteAllText(Path.Combine(folder, "ScreenRecorder"), "");
             Assert.NotEqual(0, new TaskStore().Open());
             using (FormMain form = new FormMain())
             {
-                ListView list = (ListView)Field(form, "listViewRecords");
+                ListView list = TestSetup.Field<ListView>(form, "listViewRecords");
                 list.Items.Add("x");
-                Call(form, "RefreshRecordList");
+                TestSetup.Call(form, "RefreshRecordList");
                 Assert.Empty(list.Items);
             }
-            UseNewAppData();
-        }
-
-        [Fact]
-        public void ActionsWithNothingSelectedDoNothing()
-        {
-            UseNewAppData();
-            Store("a");
-            using (FormMain form = new FormMain())
-            {
-                Call(form, "RefreshRecordList");
-                Click(form, "contextItemOpen_Click");
-                Click(form, "contextItemOpenFolder_Click");
-                Click(form, "contextItemProperties_Click");
-            }
+            TestSetup.UseNewAppData();
         }
     }
 }

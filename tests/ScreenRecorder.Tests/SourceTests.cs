@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Bootstrap;
@@ -11,18 +10,6 @@ namespace ScreenRecorder.Tests
 {
     public class SourceTests
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, Private).GetValue(target);
-        }
-
-        private static void Call(object target, string name, params object[] args)
-        {
-            target.GetType().GetMethod(name, Private).Invoke(target, args);
-        }
-
         /// <summary>
         /// Starts xlogo and waits until its window is listed.
         /// </summary>
@@ -49,8 +36,8 @@ namespace ScreenRecorder.Tests
             try
             {
                 FormMain form = new FormMain();
-                ComboBox windows = Get<ComboBox>(form, "comboBoxWindows");
-                Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
+                ComboBox windows = TestSetup.Field<ComboBox>(form, "comboBoxWindows");
+                TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
                 Assert.Equal(NativeMethods.GetDesktopWindow(), ((WindowChoice)windows.Items[0]).Handle);
                 Assert.Contains("XLogo", windows.Items.Cast<WindowChoice>().Skip(1).Select(c => c.ToString()));
                 xlogo.Kill();
@@ -59,7 +46,7 @@ namespace ScreenRecorder.Tests
                 {
                     Thread.Sleep(50);
                 }
-                Call(form, "buttonRefreshWindows_Click", null, EventArgs.Empty);
+                TestSetup.Call(form, "buttonRefreshWindows_Click", null, EventArgs.Empty);
                 Assert.DoesNotContain("XLogo", windows.Items.Cast<WindowChoice>().Select(c => c.Title));
             }
             finally
@@ -80,8 +67,8 @@ namespace ScreenRecorder.Tests
             try
             {
                 FormMain form = new FormMain();
-                ComboBox windows = Get<ComboBox>(form, "comboBoxWindows");
-                Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
+                ComboBox windows = TestSetup.Field<ComboBox>(form, "comboBoxWindows");
+                TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
                 NativeMethods.ShowWindow(handle, 0);
                 windows.SelectedIndex = IndexOf(windows, handle);
                 Assert.True(NativeMethods.IsWindowVisible(handle));
@@ -99,13 +86,13 @@ namespace ScreenRecorder.Tests
         {
             TrialLicense.GetInstance().SetSourceHighlightEnabled(true);
             FormMain form = new FormMain();
-            System.Windows.Forms.Timer highlight = Get<System.Windows.Forms.Timer>(form, "timerHighlight");
-            Get<NumberBox>(form, "numberBoxWidth").Text = "0";
-            Get<NumberBox>(form, "numberBoxHeight").Text = "40";
-            Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
+            System.Windows.Forms.Timer highlight = TestSetup.Field<System.Windows.Forms.Timer>(form, "timerHighlight");
+            TestSetup.Field<NumberBox>(form, "numberBoxWidth").Text = "0";
+            TestSetup.Field<NumberBox>(form, "numberBoxHeight").Text = "40";
+            TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
             Assert.False(highlight.Enabled);
-            Get<NumberBox>(form, "numberBoxWidth").Text = "50";
-            Call(form, "EnableHighlight", true);
+            TestSetup.Field<NumberBox>(form, "numberBoxWidth").Text = "50";
+            TestSetup.Call(form, "EnableHighlight", true);
             Assert.True(highlight.Enabled);
         }
 
@@ -117,10 +104,10 @@ namespace ScreenRecorder.Tests
         {
             string[] names = { "numberBoxX", "numberBoxY", "numberBoxWidth", "numberBoxHeight" };
             FormMain form = new FormMain();
-            Get<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
+            TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
             for (int i = 0; i < 4; i++)
             {
-                Get<NumberBox>(form, names[i]).Text = boxes[i];
+                TestSetup.Field<NumberBox>(form, names[i]).Text = boxes[i];
             }
             EventHandler idle = null;
             idle = delegate
@@ -133,8 +120,8 @@ namespace ScreenRecorder.Tests
                 }
             };
             Application.Idle += idle;
-            Call(form, "buttonSelectRegion_Click", null, EventArgs.Empty);
-            return string.Join(",", names.Select(n => Get<NumberBox>(form, n).Text));
+            TestSetup.Call(form, "buttonSelectRegion_Click", null, EventArgs.Empty);
+            return string.Join(",", names.Select(n => TestSetup.Field<NumberBox>(form, n).Text));
         }
 
         [Fact]
@@ -144,9 +131,9 @@ namespace ScreenRecorder.Tests
             string boxes = RunRegionDialog(new[] { "10", "20", "0", "30" }, delegate (FormFakeDialog dialog)
             {
                 previousWidth = dialog.RegionWidth;
-                Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
-                Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 100, 50, 0));
-                Call(dialog, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 100, 50, 0));
+                TestSetup.Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+                TestSetup.Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 100, 50, 0));
+                TestSetup.Call(dialog, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 100, 50, 0));
             });
             Assert.Equal(0, previousWidth);
             Assert.Equal("100,50,200,150", boxes);
@@ -159,9 +146,9 @@ namespace ScreenRecorder.Tests
             string boxes = RunRegionDialog(new[] { "10", "20", "30", "40" }, delegate (FormFakeDialog dialog)
             {
                 previous = dialog.RegionX + "," + dialog.RegionY + "," + dialog.RegionWidth + "," + dialog.RegionHeight;
-                Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
-                Call(dialog, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
-                Call(dialog, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                TestSetup.Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+                TestSetup.Call(dialog, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+                TestSetup.Call(dialog, "OnKeyDown", new KeyEventArgs(Keys.Escape));
             });
             Assert.Equal("10,20,30,40", previous);
             Assert.Equal("10,20,30,40", boxes);

@@ -18,21 +18,21 @@ namespace ScreenRecorder.Tests
         [Fact]
         public void StartHiddenHidesWindowAndTrayOnFirstPaintOnly()
         {
-            RecordsTests.UseNewAppData();
+            TestSetup.UseNewAppData();
             SetSetting("StartHidden", 1);
             try
             {
                 using (FormMain form = new FormMain())
                 {
                     form.Show();
-                    NotifyIcon tray = (NotifyIcon)RecordsTests.Field(form, "notifyIcon");
+                    NotifyIcon tray = TestSetup.Field<NotifyIcon>(form, "notifyIcon");
                     Assert.True(tray.Visible);
                     // The trial message that start-up posts is closed as it comes.
-                    ModalCloser.Run(() => RecordsTests.Call(form, "FormMain_Paint", form, null), 2000);
+                    TestSetup.CloseModals(() => TestSetup.Call(form, "FormMain_Paint", form, null), 2000);
                     Assert.False(form.Visible);
                     Assert.False(tray.Visible);
                     form.Visible = true;
-                    RecordsTests.Call(form, "FormMain_Paint", form, null);
+                    TestSetup.Call(form, "FormMain_Paint", form, null);
                     Assert.True(form.Visible);
                 }
             }
@@ -49,17 +49,17 @@ namespace ScreenRecorder.Tests
         [Fact]
         public void MinimizeToTrayHidesTaskbarButtonUntilShownFromTray()
         {
-            RecordsTests.UseNewAppData();
+            TestSetup.UseNewAppData();
             using (FormMain form = new FormMain())
             {
                 form.Show();
                 SetSetting("MinimizeToTray", 0);
-                RecordsTests.Call(form, "UpdateTaskbarVisibility", false);
+                TestSetup.Call(form, "UpdateTaskbarVisibility", false);
                 Assert.True(form.ShowInTaskbar);
                 SetSetting("MinimizeToTray", 1);
-                RecordsTests.Call(form, "UpdateTaskbarVisibility", false);
+                TestSetup.Call(form, "UpdateTaskbarVisibility", false);
                 Assert.False(form.ShowInTaskbar);
-                RecordsTests.Click(form, "trayItemShow_Click");
+                TestSetup.Click(form, "trayItemShow_Click");
                 Assert.True(form.ShowInTaskbar);
             }
         }
@@ -67,10 +67,10 @@ namespace ScreenRecorder.Tests
         [Fact]
         public void TrayExitClosesTheWindow()
         {
-            RecordsTests.UseNewAppData();
+            TestSetup.UseNewAppData();
             FormMain form = new FormMain();
             form.Show();
-            RecordsTests.Click(form, "trayItemExit_Click");
+            TestSetup.Click(form, "trayItemExit_Click");
             Assert.True(form.IsDisposed);
         }
     }
