@@ -15,7 +15,7 @@ namespace Bootstrap
         /// A Win32Exception from Process.Start, raised when the system cannot open the address, is
         /// ignored, as buttonSoundSettings_Click does.
         /// </summary>
-        private static void OpenAddress(string address)
+        public static void OpenAddress(string address)
         {
             try
             {

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
 using App.Resources2;
 namespace Bootstrap
 {
@@ -99,18 +97,11 @@ namespace Bootstrap
         }
 
         /// <summary>
-        /// Opens the purchase page in the browser. A Win32Exception from Process.Start, raised when
-        /// nothing can open it, is ignored as buttonSoundSettings_Click does.
+        /// Opens the purchase page in the browser.
         /// </summary>
         public void OpenPurchasePage()
         {
-            try
-            {
-                Process.Start(oh);
-            }
-            catch (Win32Exception)
-            {
-            }
+            OpenAddress(oh);
         }
     }
 }

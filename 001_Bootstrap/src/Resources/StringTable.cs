@@ -98,7 +98,7 @@ namespace App.Resources2
         public static string GetString223() { return "s223"; }
         public static string GetString224() { return "s224"; }
         public static string GetString225() { return "s225"; }
-        public static string GetString226() { return "control"; }
+        public static string GetString226() { return "s226"; }
         public static string GetString227() { return "s227"; }
         public static string GetString228() { return "s228"; }
         public static string GetString229() { return "s229"; }

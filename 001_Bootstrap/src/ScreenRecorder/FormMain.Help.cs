@@ -1,7 +1,5 @@
 extern alias CloudServicesLibrary;
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows.Forms;
 using Bootstrap;
 
@@ -36,13 +34,7 @@ namespace ScreenRecorder
                 string message = string.Format("Version {0} is available. Open its page?", latest.aks);
                 if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    try
-                    {
-                        Process.Start(latest.aku);
-                    }
-                    catch (Win32Exception)
-                    {
-                    }
+                    TrialLicense.OpenAddress(latest.aku);
                 }
                 return;
             }

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Bootstrap;
@@ -18,13 +16,7 @@ namespace ScreenRecorder
             {
                 return;
             }
-            try
-            {
-                Process.Start(listViewRecords.SelectedItems[0].SubItems[1].Text);
-            }
-            catch (Win32Exception)
-            {
-            }
+            TrialLicense.OpenAddress(listViewRecords.SelectedItems[0].SubItems[1].Text);
         }
 
         /// <summary>
@@ -37,13 +29,7 @@ namespace ScreenRecorder
             {
                 return;
             }
-            try
-            {
-                Process.Start(Path.GetDirectoryName(listViewRecords.SelectedItems[0].SubItems[1].Text));
-            }
-            catch (Win32Exception)
-            {
-            }
+            TrialLicense.OpenAddress(Path.GetDirectoryName(listViewRecords.SelectedItems[0].SubItems[1].Text));
         }
 
         /// <summary>
