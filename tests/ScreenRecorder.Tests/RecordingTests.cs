@@ -39,7 +39,7 @@ namespace ScreenRecorder.Tests
         public void RecordPauseResumeStopWritesTheScreenAtTheFrameRate()
         {
             string folder = NewFolder();
-            FormMain form = NewForm();
+            using FormMain form = NewForm();
             Assert.Equal(0, TestSetup.Call(form, "StartRecording", EncodeFlags.FullScreen, folder, 10));
             Assert.Equal(CaptureFlags.Recording, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
             Thread.Sleep(1000);
@@ -85,7 +85,7 @@ namespace ScreenRecorder.Tests
         [Fact]
         public void FailedEngineStopKeepsTheRecordingState()
         {
-            FormMain form = NewForm();
+            using FormMain form = NewForm();
             IntPtr unknown = new IntPtr(int.MaxValue);
             TestSetup.SetField(form, "m_WorkingStatus", CaptureFlags.Recording);
             TestSetup.SetField(form, "m_RecorderHandle", unknown);
@@ -103,7 +103,7 @@ namespace ScreenRecorder.Tests
         public void UnwritableFolderGivesNegativeCodeAndStaysStopped()
         {
             string notAFolder = Path.GetTempFileName();
-            FormMain form = NewForm();
+            using FormMain form = NewForm();
             int result = (int)TestSetup.Call(form, "StartRecording", EncodeFlags.FullScreen, notAFolder + Path.DirectorySeparatorChar, 10);
             Assert.True(result < 0);
             Assert.Equal(CaptureFlags.Stopped, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
@@ -118,7 +118,7 @@ namespace ScreenRecorder.Tests
         public void UnpaidRecordingStopsAtTheLimit()
         {
             string folder = NewFolder();
-            FormMain form = NewForm();
+            using FormMain form = NewForm();
             Assert.Equal(0, TestSetup.Call(form, "StartRecording", EncodeFlags.FullScreen, folder, 10));
             TestSetup.SetField(form, "m_SaveTimeOutSeconds", TrialLicense.UnpaidRecordingSeconds - 2);
             TestSetup.CloseModals(() => TestSetup.Click(form, "timerElapsed_Tick"));

@@ -35,7 +35,7 @@ namespace ScreenRecorder.Tests
             Process xlogo = StartXlogo();
             try
             {
-                FormMain form = new FormMain();
+                using FormMain form = new FormMain();
                 ComboBox windows = TestSetup.Field<ComboBox>(form, "comboBoxWindows");
                 TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
                 Assert.Equal(NativeMethods.GetDesktopWindow(), ((WindowChoice)windows.Items[0]).Handle);
@@ -66,7 +66,7 @@ namespace ScreenRecorder.Tests
             Process upper = StartXlogo();
             try
             {
-                FormMain form = new FormMain();
+                using FormMain form = new FormMain();
                 ComboBox windows = TestSetup.Field<ComboBox>(form, "comboBoxWindows");
                 TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 1;
                 NativeMethods.ShowWindow(handle, 0);
@@ -85,7 +85,7 @@ namespace ScreenRecorder.Tests
         public void RegionHighlightNeedsNonzeroWidthAndHeight()
         {
             TrialLicense.GetInstance().SetSourceHighlightEnabled(true);
-            FormMain form = new FormMain();
+            using FormMain form = new FormMain();
             System.Windows.Forms.Timer highlight = TestSetup.Field<System.Windows.Forms.Timer>(form, "timerHighlight");
             TestSetup.Field<NumberBox>(form, "numberBoxWidth").Text = "0";
             TestSetup.Field<NumberBox>(form, "numberBoxHeight").Text = "40";
@@ -103,7 +103,7 @@ namespace ScreenRecorder.Tests
         private static string RunRegionDialog(string[] boxes, Action<FormFakeDialog> act)
         {
             string[] names = { "numberBoxX", "numberBoxY", "numberBoxWidth", "numberBoxHeight" };
-            FormMain form = new FormMain();
+            using FormMain form = new FormMain();
             TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
             for (int i = 0; i < 4; i++)
             {
