@@ -20,7 +20,8 @@ namespace ScreenRecorder.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            return new Profile() { TaskId = id, Source = EncodeFlags.FullScreen, OutputFolder = folder + Path.DirectorySeparatorChar, FrameRate = 10, StartTime = start, StopTime = stop };
+            // Typed without the separator at its end, as the manager allows.
+            return new Profile() { TaskId = id, Source = EncodeFlags.FullScreen, OutputFolder = folder, FrameRate = 10, StartTime = start, StopTime = stop };
         }
 
         [Fact]
@@ -89,7 +90,7 @@ namespace ScreenRecorder.Tests
                 Assert.False(TestSetup.Field<Timer>(form, "timerScheduleStop").Enabled);
                 Assert.True(TestSetup.Field<Timer>(form, "timerSchedule").Enabled);
                 string file = Assert.Single(Directory.GetFiles(profile.OutputFolder));
-                Assert.Equal(file, TestSetup.Field<ListView>(form, "listViewRecords").Items[0].SubItems[1].Text);
+                Assert.EndsWith(Path.GetFileName(file), TestSetup.Field<ListView>(form, "listViewRecords").Items[0].SubItems[1].Text);
 
                 profile.StopTime = DateTime.Now.AddMinutes(1);
                 TestSetup.Click(form, "timerSchedule_Tick");

@@ -1,4 +1,5 @@
 using System;
+using App.Resources2;
 using Bootstrap;
 namespace ScreenRecorder
 {
@@ -20,7 +21,14 @@ namespace ScreenRecorder
             {
                 if (profile.TaskId != m_pst && profile.StartTime <= now && now < profile.StopTime)
                 {
-                    StartScheduledRecording(profile.Source, profile.OutputFolder, profile.FrameRate, profile.TaskId);
+                    // As in GetOutputFolder, a folder typed without the separator gets it, so the
+                    // file goes inside the folder.
+                    string folder = profile.OutputFolder;
+                    if (!folder.EndsWith(StringTable.GetString56()))
+                    {
+                        folder += StringTable.GetString56();
+                    }
+                    StartScheduledRecording(profile.Source, folder, profile.FrameRate, profile.TaskId);
                     return;
                 }
             }
