@@ -257,9 +257,14 @@ namespace ScreenRecorder
             using (Graphics graphics = Graphics.FromImage(frame))
             using (MemoryStream jpeg = new MemoryStream())
             {
+                // As in the preview, only the part on the screen is copied; the rest stays black.
+                Rectangle visible = Rectangle.Intersect(recorder.Area, System.Windows.Forms.SystemInformation.VirtualScreen);
                 while (recorder.Running)
                 {
-                    graphics.CopyFromScreen(recorder.Area.Location, Point.Empty, recorder.Area.Size);
+                    if (!visible.IsEmpty)
+                    {
+                        graphics.CopyFromScreen(visible.Location, new Point(visible.X - recorder.Area.X, visible.Y - recorder.Area.Y), visible.Size);
+                    }
                     jpeg.SetLength(0);
                     frame.Save(jpeg, ImageFormat.Jpeg);
                     long due = recorder.Clock.ElapsedMilliseconds * recorder.FrameRate / 1000 + 1;

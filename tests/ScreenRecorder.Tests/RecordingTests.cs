@@ -79,6 +79,40 @@ namespace ScreenRecorder.Tests
         }
 
         /// <summary>
+        /// A region reaching past the screen's corner is previewed, and recorded in frames of its
+        /// own size, the part off the screen black.
+        /// </summary>
+        [Fact]
+        public void RegionPastTheScreenEdgeIsPreviewedAndRecordedAtItsSize()
+        {
+            string folder = NewFolder();
+            using FormMain form = NewForm();
+            Rectangle screen = Screen.PrimaryScreen.Bounds;
+            TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
+            TestSetup.Field<NumberBox>(form, "numberBoxX").Text = (screen.Right - 80).ToString();
+            TestSetup.Field<NumberBox>(form, "numberBoxY").Text = (screen.Bottom - 100).ToString();
+            TestSetup.Field<NumberBox>(form, "numberBoxWidth").Text = "320";
+            TestSetup.Field<NumberBox>(form, "numberBoxHeight").Text = "240";
+            TestSetup.Call(form, "UpdatePreview");
+            Assert.NotNull(TestSetup.Field<PictureBox>(form, "pictureBoxPreview").Image);
+
+            Assert.Equal(0, TestSetup.Call(form, "StartRecording", EncodeFlags.Region, folder, 10));
+            Thread.Sleep(500);
+            Assert.Equal(0, TestSetup.Call(form, "StopRecord"));
+            string file = Assert.Single(Directory.GetFiles(folder));
+            using (Image first = Image.FromStream(new MemoryStream(File.ReadAllBytes(file))))
+            {
+                Assert.Equal(new Size(320, 240), first.Size);
+            }
+            ListView records = TestSetup.Field<ListView>(form, "listViewRecords");
+            TaskStore store = new TaskStore();
+            store.Open();
+            store.Remove(records.Items[0].Text, file);
+            store.Close();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
         /// A stop that the engine refuses (a handle it does not know) is shown and returned, and
         /// leaves the handle and the status as they were, so Stop can be tried again.
         /// </summary>

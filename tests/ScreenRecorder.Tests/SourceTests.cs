@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -96,14 +97,32 @@ namespace ScreenRecorder.Tests
             Assert.True(highlight.Enabled);
         }
 
+        [Fact]
+        public void OutlineLeavesTheFocusInTheBox()
+        {
+            using FormMain form = new FormMain();
+            TestSetup.SetField(form, "m_FirstPaint", false);
+            form.Show();
+            TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
+            NumberBox box = TestSetup.Field<NumberBox>(form, "numberBoxX");
+            box.Focus();
+            TestSetup.Click(form, "timerHighlight_Tick");
+            Assert.True(box.Focused);
+        }
+
         /// <summary>
-        /// Opens the region dialog from FormMain with the boxes holding x, y, width and height,
-        /// lets act work on the open dialog and returns the boxes' texts afterwards.
+        /// Opens the region dialog from the shown FormMain with the boxes holding x, y, width and
+        /// height, lets act work on the open dialog and returns the boxes' texts afterwards, once
+        /// the window is seen back on the screen where it was.
         /// </summary>
         private static string RunRegionDialog(string[] boxes, Action<FormFakeDialog> act)
         {
             string[] names = { "numberBoxX", "numberBoxY", "numberBoxWidth", "numberBoxHeight" };
             using FormMain form = new FormMain();
+            // Shown without the start-up boxes of the first paint.
+            TestSetup.SetField(form, "m_FirstPaint", false);
+            form.Show();
+            Rectangle bounds = form.Bounds;
             TestSetup.Field<ComboBox>(form, "comboBoxSource").SelectedIndex = 2;
             for (int i = 0; i < 4; i++)
             {
@@ -121,6 +140,8 @@ namespace ScreenRecorder.Tests
             };
             Application.Idle += idle;
             TestSetup.Call(form, "buttonSelectRegion_Click", null, EventArgs.Empty);
+            Assert.True(NativeMethods.IsWindowVisible(form.Handle));
+            Assert.Equal(bounds, form.Bounds);
             return string.Join(",", names.Select(n => TestSetup.Field<NumberBox>(form, n).Text));
         }
 

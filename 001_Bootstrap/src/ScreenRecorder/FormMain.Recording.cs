@@ -135,7 +135,14 @@ namespace ScreenRecorder
             {
                 using (Graphics graphics = Graphics.FromImage(screen))
                 {
-                    graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                    // Only the part on the screen is copied and the rest stays black, as
+                    // CopyFromScreen does on Windows; Mono's fails when any part is off the screen.
+                    Rectangle visible = Rectangle.Intersect(area, SystemInformation.VirtualScreen);
+                    graphics.Clear(Color.Black);
+                    if (!visible.IsEmpty)
+                    {
+                        graphics.CopyFromScreen(visible.Location, new Point(visible.X - area.X, visible.Y - area.Y), visible.Size);
+                    }
                 }
                 using (Graphics graphics = Graphics.FromImage(preview))
                 {

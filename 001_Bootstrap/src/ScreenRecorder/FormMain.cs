@@ -1172,11 +1172,11 @@ namespace ScreenRecorder
                 int width = Width;
                 int height = Height;
                 FormBorderStyle borderStyle = base.FormBorderStyle;
+                base.FormBorderStyle = FormBorderStyle.None;
                 Top = 0;
                 Left = 0;
                 Width = 0;
                 Height = 0;
-                base.FormBorderStyle = FormBorderStyle.None;
                 EnableHighlight(false);
                 FormFakeDialog dialog = new FormFakeDialog();
                 string textX = numberBoxX.Text;

@@ -31,6 +31,9 @@ namespace ScreenRecorder
                 TopMost = true;
                 BackColor = color;
                 ForeColor = Color.White;
+                // Mono focuses every form it shows, ShowWithoutActivation or not; a disabled form
+                // cannot take the focus, so the focused control of the main window keeps it.
+                Enabled = false;
             }
 
             protected override bool ShowWithoutActivation
