@@ -32,6 +32,19 @@ namespace ScreenRecorder.Tests
         }
 
         /// <summary>
+        /// Removes the newest record from the store, and the folder it was written to.
+        /// </summary>
+        private static void RemoveNewestRecord(FormMain form, string folder)
+        {
+            ListViewItem newest = TestSetup.Field<ListView>(form, "listViewRecords").Items[0];
+            TaskStore store = new TaskStore();
+            store.Open();
+            store.Remove(newest.Text, newest.SubItems[1].Text);
+            store.Close();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
         /// Start, pause, resume and stop leave one motion-JPEG file of screen-sized frames, about
         /// as many as the recorded seconds times the frame rate, at the top of the record list.
         /// </summary>
@@ -70,12 +83,7 @@ namespace ScreenRecorder.Tests
             }
             ListView records = TestSetup.Field<ListView>(form, "listViewRecords");
             Assert.Equal(file, records.Items[0].SubItems[1].Text);
-
-            TaskStore store = new TaskStore();
-            store.Open();
-            store.Remove(records.Items[0].Text, file);
-            store.Close();
-            Directory.Delete(folder, true);
+            RemoveNewestRecord(form, folder);
         }
 
         /// <summary>
@@ -104,12 +112,7 @@ namespace ScreenRecorder.Tests
             {
                 Assert.Equal(new Size(320, 240), first.Size);
             }
-            ListView records = TestSetup.Field<ListView>(form, "listViewRecords");
-            TaskStore store = new TaskStore();
-            store.Open();
-            store.Remove(records.Items[0].Text, file);
-            store.Close();
-            Directory.Delete(folder, true);
+            RemoveNewestRecord(form, folder);
         }
 
         /// <summary>
@@ -159,13 +162,7 @@ namespace ScreenRecorder.Tests
             Assert.Equal(CaptureFlags.Recording, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
             TestSetup.CloseModals(() => TestSetup.Click(form, "timerElapsed_Tick"));
             Assert.Equal(CaptureFlags.Stopped, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
-
-            ListView records = TestSetup.Field<ListView>(form, "listViewRecords");
-            TaskStore store = new TaskStore();
-            store.Open();
-            store.Remove(records.Items[0].Text, records.Items[0].SubItems[1].Text);
-            store.Close();
-            Directory.Delete(folder, true);
+            RemoveNewestRecord(form, folder);
         }
     }
 }
