@@ -168,7 +168,7 @@ namespace CloudServices
                 {
                     // Get<T> throws when a column is missing. Fields assigned before that point
                     // stay set, so the returned cp can be partly filled.
-                    latest.akq = final.Get<string>(SubscribeFunctionName);
+                    latest.akq = final.Get<string>(NameKey);
                     latest.akr = final.Get<int>(TypeKey);
                     latest.aks = final.Get<string>(VersionNameKey);
                     latest.akt = final.Get<int>(VersionCodeKey);

@@ -93,9 +93,9 @@ namespace CloudServices.Tests
             return new JObject
             {
                 [K.VersionClassName] = new JArray(
-                    Row("objectId", "v1", K.TypeKey, 1, K.VersionNameKey, "1.0", K.VersionCodeKey, 100, K.LinkKey, "l1", K.OrderKey, 1, K.SubscribeFunctionName, "a"),
-                    Row("objectId", "v2", K.TypeKey, 1, K.VersionNameKey, "1.1", K.VersionCodeKey, 110, K.LinkKey, "l2", K.OrderKey, 2, K.SubscribeFunctionName, "b"),
-                    Row("objectId", "v3", K.TypeKey, 2, K.VersionNameKey, "2.0", K.VersionCodeKey, 999, K.SubscribeFunctionName, "c")),
+                    Row("objectId", "v1", K.TypeKey, 1, K.VersionNameKey, "1.0", K.VersionCodeKey, 100, K.LinkKey, "l1", K.OrderKey, 1, K.NameKey, "a"),
+                    Row("objectId", "v2", K.TypeKey, 1, K.VersionNameKey, "1.1", K.VersionCodeKey, 110, K.LinkKey, "l2", K.OrderKey, 2, K.NameKey, "b"),
+                    Row("objectId", "v3", K.TypeKey, 2, K.VersionNameKey, "2.0", K.VersionCodeKey, 999, K.NameKey, "c")),
                 ["_User"] = new JArray(Row("objectId", "u1", "username", "ann", "password", "pw", K.UserFirstNameKey, "Ann", K.UserLastNameKey, "Lee", K.UserEmailKey, "a@b", K.MessageKey, "hi")),
                 [K.GetItemListFunctionName] = new JArray(Row(K.ItemIdKey, 1, K.ItemNameKey, "one", K.ItemCountKey, 3, K.ItemCodeKey, "A")),
                 [K.ListItemsFunctionName] = new JArray(
@@ -131,7 +131,7 @@ namespace CloudServices.Tests
         public async Task LatestVersionIsTheHighestCodeOfTheTypeAndAMissingColumnStaysEmpty()
         {
             cp latest = await host.GetLatestObjectAsync(1);
-            Assert.Equal(("1.1", 110, "l2"), (latest.aks, latest.akt, latest.aku));
+            Assert.Equal(("b", "1.1", 110, "l2"), (latest.akq, latest.aks, latest.akt, latest.aku));
             latest = await host.GetLatestObjectAsync(2);
             Assert.Equal(("2.0", 999, null, 0), (latest.aks, latest.akt, latest.aku, latest.akv));
         }

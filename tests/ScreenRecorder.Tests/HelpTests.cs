@@ -22,7 +22,7 @@ namespace ScreenRecorder.Tests
             }
             string seen = null;
             TestSetup.WithParseServer("{\"" + K.VersionClassName + "\": [{\"objectId\": \"v\", \"" + K.TypeKey + "\": 1, \"" + K.VersionNameKey + "\": \"9.9\", \""
-                + K.VersionCodeKey + "\": " + versionCode + ", \"" + K.LinkKey + "\": \"http://127.0.0.1:1/\", \"" + K.OrderKey + "\": 1, \"" + K.SubscribeFunctionName + "\": \"v\"}]}",
+                + K.VersionCodeKey + "\": " + versionCode + ", \"" + K.LinkKey + "\": \"http://127.0.0.1:1/\", \"" + K.OrderKey + "\": 1, \"" + K.NameKey + "\": \"v\"}]}",
                 () => seen = TestSetup.CloseModals(() => TestSetup.Call(form, "SetRecordingActive", manual), 5000));
             return seen;
         }
