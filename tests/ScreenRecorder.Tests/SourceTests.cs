@@ -31,6 +31,13 @@ namespace ScreenRecorder.Tests
         }
 
         [Fact]
+        public void DesktopResolutionIsTheScreenWidthAndHeight()
+        {
+            Rectangle screen = Screen.PrimaryScreen.Bounds;
+            Assert.Equal((screen.Width, screen.Height), (TrialLicense.GetInstance().GetDesktopHorzRes(), TrialLicense.GetInstance().GetDesktopVertRes()));
+        }
+
+        [Fact]
         public void WindowSourceListsDesktopThenOtherWindowsAndRefreshRebuilds()
         {
             Process xlogo = StartXlogo();

@@ -930,18 +930,26 @@ namespace Bootstrap
         public int GetDesktopVertRes()
         {
             // Queries a device capability from a screen device context.
-            IntPtr screenHdc = System.Drawing.Graphics.FromHwnd(IntPtr.Zero).GetHdc();
-            int width = NativeMethods.fr(screenHdc, 118);
-            return width;
+            using (System.Drawing.Graphics screen = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+            {
+                IntPtr screenHdc = screen.GetHdc();
+                int height = NativeMethods.fr(screenHdc, 117);
+                screen.ReleaseHdc(screenHdc);
+                return height;
+            }
         }
 
 
 
         public int GetDesktopHorzRes()
         {
-            IntPtr screenHdc = System.Drawing.Graphics.FromHwnd(IntPtr.Zero).GetHdc();
-            int height = NativeMethods.fr(screenHdc, 117);
-            return height;
+            using (System.Drawing.Graphics screen = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+            {
+                IntPtr screenHdc = screen.GetHdc();
+                int width = NativeMethods.fr(screenHdc, 118);
+                screen.ReleaseHdc(screenHdc);
+                return width;
+            }
         }
 
         /// <summary>

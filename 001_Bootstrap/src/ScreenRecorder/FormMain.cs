@@ -1225,6 +1225,7 @@ namespace ScreenRecorder
                     int selectedY = dialog.RegionY;
                     int selectedWidth = dialog.RegionWidth;
                     int selectedHeight = dialog.RegionHeight;
+                    dialog.Dispose();
                     // Only OK copies the chosen region back into the boxes.
                     numberBoxX.Text = selectedX.ToString();
                     numberBoxY.Text = selectedY.ToString();
@@ -1233,6 +1234,7 @@ namespace ScreenRecorder
                     EnableHighlight(true);
                     return;
                 }
+                dialog.Dispose();
                 base.FormBorderStyle = borderStyle;
                 Top = top;
                 Left = left;

@@ -319,6 +319,8 @@ namespace ScreenRecorder
             // 左右反転
             m_FlipHorizontal.Checked = false;
             
+            m_NowFlip.Checked = false;
+            
             m_AlwaysTop.Checked = true;
         }//
 
@@ -393,6 +395,7 @@ namespace ScreenRecorder
             FormSettingHotKey fm = new FormSettingHotKey();
             // The hotkey dialog is modal, so this form stays blocked until it closes.
             fm.ShowDialog();
+            fm.Dispose();
         }
 
         /// <summary>
