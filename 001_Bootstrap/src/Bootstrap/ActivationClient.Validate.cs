@@ -5,8 +5,8 @@ namespace Bootstrap
 {
     internal partial class ActivationClient
     {
-        private static ActivationClient tq;
-        private static object tr;
+        private static ActivationClient s_Instance;
+        private static object s_InstanceLock;
 
         /// <summary>
         /// Asks the licence server whether the key is valid. When it refuses, or cannot be

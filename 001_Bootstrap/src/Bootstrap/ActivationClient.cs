@@ -3,12 +3,13 @@ namespace Bootstrap
     internal partial class ActivationClient : __nabfbd10daf8965c8860b3582.__nda3beb90bb7fce2021ef5f4b
     {
         /// <summary>
-        /// The lock object is created before GetInstance can run, so locking on tr never sees null.
+        /// The lock object is created before GetInstance can run, so locking on s_InstanceLock never
+        /// sees null.
         /// </summary>
         static ActivationClient()
         {
-            tq  = null;
-            tr  = new object();
+            s_Instance  = null;
+            s_InstanceLock  = new object();
         }
 
         private ActivationClient()
@@ -22,18 +23,18 @@ namespace Bootstrap
         /// </summary>
         public static ActivationClient GetInstance()
         {
-            if (tq == null)
+            if (s_Instance == null)
             {
-                lock (tr)
+                lock (s_InstanceLock)
                 {
-                    if (tq == null)
+                    if (s_Instance == null)
                     {
-                        tq  = new ActivationClient();
+                        s_Instance  = new ActivationClient();
                     }
                 }
             }
 
-            return tq;
+            return s_Instance;
         }
 
 

@@ -32,7 +32,7 @@ namespace Bootstrap
         /// <summary>
         /// True on Windows 8 (version 6.2) or later, where the screen can be captured directly.
         /// </summary>
-        public static bool ej()
+        public static bool IsWindows8OrLater()
         {
             return Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version >= new Version(6, 2);
         }

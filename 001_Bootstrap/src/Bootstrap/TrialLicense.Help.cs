@@ -28,12 +28,12 @@ namespace Bootstrap
 
         public void OpenHomePage()
         {
-            OpenAddress(mr);
+            OpenAddress(s_HomePageAddress);
         }
 
         public void OpenFeedback()
         {
-            OpenAddress(ms);
+            OpenAddress(s_FeedbackAddress);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Bootstrap
         /// </summary>
         public void OpenHelp()
         {
-            OpenAddress(ng);
+            OpenAddress(s_HelpAddress);
         }
 
         /// <summary>
@@ -69,67 +69,67 @@ namespace Bootstrap
 
         public void OpenMoreTool1()
         {
-            OpenAddress(mt);
+            OpenAddress(s_MoreTool1Address);
         }
 
         public void OpenMoreTool2()
         {
-            OpenAddress(mu);
+            OpenAddress(s_MoreTool2Address);
         }
 
         public void OpenMoreTool3()
         {
-            OpenAddress(mv);
+            OpenAddress(s_MoreTool3Address);
         }
 
         public void OpenMoreTool4()
         {
-            OpenAddress(mw);
+            OpenAddress(s_MoreTool4Address);
         }
 
         public void OpenMoreTool5()
         {
-            OpenAddress(mx);
+            OpenAddress(s_MoreTool5Address);
         }
 
         public void OpenMoreTool6()
         {
-            OpenAddress(my);
+            OpenAddress(s_MoreTool6Address);
         }
 
         public void OpenMoreTool7()
         {
-            OpenAddress(mz);
+            OpenAddress(s_MoreTool7Address);
         }
 
         public void OpenMoreTool8()
         {
-            OpenAddress(na);
+            OpenAddress(s_MoreTool8Address);
         }
 
         public void OpenMoreTool9()
         {
-            OpenAddress(nb);
+            OpenAddress(s_MoreTool9Address);
         }
 
         public void OpenMoreTool10()
         {
-            OpenAddress(nc);
+            OpenAddress(s_MoreTool10Address);
         }
 
         public void OpenMoreTool11()
         {
-            OpenAddress(nd);
+            OpenAddress(s_MoreTool11Address);
         }
 
         public void OpenMoreTool12()
         {
-            OpenAddress(ne);
+            OpenAddress(s_MoreTool12Address);
         }
 
         public void OpenMoreTool13()
         {
-            OpenAddress(nf);
+            OpenAddress(s_MoreTool13Address);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace Bootstrap
         /// <summary>
         /// The window and message box caption: the strings resource text under the given name.
         /// </summary>
-        private string oo(string name)
+        private string LoadCaption(string name)
         {
             return GetResourceString(name);
         }
@@ -101,7 +101,7 @@ namespace Bootstrap
         /// </summary>
         public void OpenPurchasePage()
         {
-            OpenAddress(oh);
+            OpenAddress(s_PurchasePageAddress);
         }
     }
 }

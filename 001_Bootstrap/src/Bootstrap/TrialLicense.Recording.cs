@@ -7,7 +7,7 @@ namespace Bootstrap
         /// <summary>
         /// The engine's code for a capture device that is missing or not listed.
         /// </summary>
-        public static int ErrorDeviceUnavailable { get { return ml; } }
+        public static int ErrorDeviceUnavailable { get { return s_ErrorDeviceUnavailable; } }
 
         /// <summary>
         /// The longest recording, in seconds, that an unpaid licence may make.

@@ -10,25 +10,30 @@ namespace Bootstrap
     /// </summary>
     internal partial class TrialLicense
     {
-        private static TrialLicense oi;
-        private static object oj;
+        private static TrialLicense s_Instance;
+        private static object s_InstanceLock;
         private static bool ly;
-        private static int lz, ma, mb, mc, md;
-        private static int me, mf, mg, mh, mi, mj, mk, ml, mm;
+        private static int s_LevelLowest, s_LevelLow, s_LevelMedium, s_LevelHigh, s_LevelHighest;
+        private static int me, mf, mg, mh, mi, mj, mk, s_ErrorDeviceUnavailable, mm;
         private string mn, mo;
-        private static string mp, mq, mr, ms, mt, mu, mv, mw, mx, my, mz, na, nb, nc, nd, ne, nf, ng, nh, ni, nj, nk, nl, nm, nn, no, np, nq, nr, ns, nt, nu, nv, nw, nx, ny, nz, oa, ob, oc, od, oe, of, og, oh;
+        private static string s_ColumnKey, s_ColumnValue, s_HomePageAddress, s_FeedbackAddress,
+            s_MoreTool1Address, s_MoreTool2Address, s_MoreTool3Address, s_MoreTool4Address,
+            s_MoreTool5Address, s_MoreTool6Address, s_MoreTool7Address, s_MoreTool8Address,
+            s_MoreTool9Address, s_MoreTool10Address, s_MoreTool11Address, s_MoreTool12Address,
+            s_MoreTool13Address, s_HelpAddress, nh, ni, nj, nk, nl, nm, nn, no, np, nq, nr, ns, nt,
+            nu, nv, nw, nx, ny, nz, oa, ob, oc, od, oe, of, og, s_PurchasePageAddress;
 
         /// <summary>
         /// The column names of the device table that the audio combo box binds to.
         /// </summary>
         public static string ColumnKey
         {
-            get { return mp; }
+            get { return s_ColumnKey; }
         }
 
         public static string ColumnValue
         {
-            get { return mq; }
+            get { return s_ColumnValue; }
         }
 
         private int ReadSetting(string name, int defaultValue)
@@ -117,7 +122,7 @@ namespace Bootstrap
         /// <summary>
         /// The output folder as stored; empty when none was chosen.
         /// </summary>
-        private string px()
+        private string GetStoredOutputFolder()
         {
             object value = Registry.GetValue(GetPrimaryRegistryKey(), "OutputFolder", null);
             return value as string ?? StringTable.GetString3();
@@ -132,7 +137,7 @@ namespace Bootstrap
         /// The default output folder: the user's videos folder, or the documents folder where
         /// the system has none. It is created when it does not exist yet.
         /// </summary>
-        private string oq()
+        private string GetDefaultOutputFolder()
         {
             string folder = Environment.GetFolderPath(Environment.SpecialFolder.MyVideos);
             if (folder.Length == 0)
@@ -146,7 +151,7 @@ namespace Bootstrap
         /// <summary>
         /// The preset whose name ends the output file name: the chosen movie file type.
         /// </summary>
-        private int pk()
+        private int GetPresetIndex()
         {
             return GetMovieFileType();
         }

@@ -14,18 +14,18 @@ namespace Bootstrap
         /// </summary>
         public static TrialLicense GetInstance()
         {
-            if (oi == null)
+            if (s_Instance == null)
             {
-                lock (oj)
+                lock (s_InstanceLock)
                 {
-                    if (oi == null)
+                    if (s_Instance == null)
                     {
-                        oi  = new TrialLicense();
+                        s_Instance  = new TrialLicense();
                     }
                 }
             }
 
-            return oi;
+            return s_Instance;
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Bootstrap
 
         public string GetCaption()
         {
-            return oo(StringTable.GetString33());
+            return LoadCaption(StringTable.GetString33());
         }
 
         public string GetPrimaryRegistryKey()
@@ -371,23 +371,23 @@ namespace Bootstrap
         /// </summary>
         public int GetLevelValue(int index)
         {
-            int     result  = lz;
+            int     result  = s_LevelLowest;
             switch (index)
             {
                 case 0:
-                    result  = lz;
+                    result  = s_LevelLowest;
                     break;
                 case 1:
-                    result  = ma;
+                    result  = s_LevelLow;
                     break;
                 case 2:
-                    result  = mb;
+                    result  = s_LevelMedium;
                     break;
                 case 3:
-                    result  = mc;
+                    result  = s_LevelHigh;
                     break;
                 case 4:
-                    result  = md;
+                    result  = s_LevelHighest;
                     break;
             }
     
@@ -425,12 +425,12 @@ namespace Bootstrap
 
 
         /// <summary>
-        /// When SystemInfo.ej() is false, the result is always 1 whatever the index. Otherwise
-        /// indexes 0 and 2 give 0, and anything else gives 1.
+        /// When SystemInfo.IsWindows8OrLater() is false, the result is always 1 whatever the index.
+        /// Otherwise indexes 0 and 2 give 0, and anything else gives 1.
         /// </summary>
         public int GetModeFlag(int index)
         {
-            if (SystemInfo.ej() == false)
+            if (SystemInfo.IsWindows8OrLater() == false)
             {
                 return 1;
             }
@@ -783,17 +783,17 @@ namespace Bootstrap
 
 
         /// <summary>
-        /// An empty setting is replaced with the oq() value, and a trailing backslash is ensured so
-        /// a file name can be appended directly.
+        /// An empty setting is replaced with the GetDefaultOutputFolder() value, and a trailing
+        /// backslash is ensured so a file name can be appended directly.
         /// </summary>
         public string GetOutputFolder()
         {
-            string      folder  = px();
+            string      folder  = GetStoredOutputFolder();
 
             // Assign default value to OutputFolder when none is set
             if (folder.CompareTo(StringTable.GetString3()) == 0)
             {
-                folder  = oq();
+                folder  = GetDefaultOutputFolder();
             }
 
             // Check the last one letter for "\", Attach if Not Or No attaching
@@ -809,12 +809,13 @@ namespace Bootstrap
 
 
         /// <summary>
-        /// The file name is the formatted time followed by the preset name chosen by pk().
+        /// The file name is the formatted time followed by the preset name chosen by
+        /// GetPresetIndex().
         /// </summary>
         public string FormatFileStamp(DateTime time)
         {
             string  stamp   = time.ToString(StringTable.GetString57());
-            int     preset  = pk();
+            int     preset  = GetPresetIndex();
             string  suffix  = GetPresetName(preset);
             return stamp + suffix;
         }
@@ -933,7 +934,7 @@ namespace Bootstrap
             using (System.Drawing.Graphics screen = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
             {
                 IntPtr screenHdc = screen.GetHdc();
-                int height = NativeMethods.fr(screenHdc, 117);
+                int height = NativeMethods.GetDeviceCaps(screenHdc, 117);
                 screen.ReleaseHdc(screenHdc);
                 return height;
             }
@@ -946,7 +947,7 @@ namespace Bootstrap
             using (System.Drawing.Graphics screen = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
             {
                 IntPtr screenHdc = screen.GetHdc();
-                int width = NativeMethods.fr(screenHdc, 118);
+                int width = NativeMethods.GetDeviceCaps(screenHdc, 118);
                 screen.ReleaseHdc(screenHdc);
                 return width;
             }
@@ -967,15 +968,15 @@ namespace Bootstrap
         /// </summary>
         static TrialLicense()
         {
-            oi  = null;
-            oj  = new object();
+            s_Instance  = null;
+            s_InstanceLock  = new object();
 
             ly  = false;
-            lz  = 0;
-            ma  = 1;
-            mb  = 2;
-            mc  = 3;
-            md  = 4;
+            s_LevelLowest  = 0;
+            s_LevelLow  = 1;
+            s_LevelMedium  = 2;
+            s_LevelHigh  = 3;
+            s_LevelHighest  = 4;
             me  = 0;
             mf  = 1;
             mg  = 2;
@@ -983,26 +984,26 @@ namespace Bootstrap
             mi  = 29;
             mj  = 30;
             mk  = 31;
-            ml  = -70032;
+            s_ErrorDeviceUnavailable  = -70032;
             mm  = 120;
-            mp  = StringTable.GetString65();
-            mq  = StringTable.GetString66();
-            mr  = StringTable.GetString67();
-            ms  = StringTable.GetString68();
-            mt  = StringTable.GetString69();
-            mu  = StringTable.GetString70();
-            mv  = StringTable.GetString71();
-            mw  = StringTable.GetString72();
-            mx  = StringTable.GetString73();
-            my  = StringTable.GetString74();
-            mz  = StringTable.GetString75();
-            na  = StringTable.GetString76();
-            nb  = StringTable.GetString77();
-            nc  = StringTable.GetString78();
-            nd  = StringTable.GetString79();
-            ne  = StringTable.GetString80();
-            nf  = StringTable.GetString81();
-            ng  = StringTable.GetString82();
+            s_ColumnKey  = StringTable.GetString65();
+            s_ColumnValue  = StringTable.GetString66();
+            s_HomePageAddress  = StringTable.GetString67();
+            s_FeedbackAddress  = StringTable.GetString68();
+            s_MoreTool1Address  = StringTable.GetString69();
+            s_MoreTool2Address  = StringTable.GetString70();
+            s_MoreTool3Address  = StringTable.GetString71();
+            s_MoreTool4Address  = StringTable.GetString72();
+            s_MoreTool5Address  = StringTable.GetString73();
+            s_MoreTool6Address  = StringTable.GetString74();
+            s_MoreTool7Address  = StringTable.GetString75();
+            s_MoreTool8Address  = StringTable.GetString76();
+            s_MoreTool9Address  = StringTable.GetString77();
+            s_MoreTool10Address  = StringTable.GetString78();
+            s_MoreTool11Address  = StringTable.GetString79();
+            s_MoreTool12Address  = StringTable.GetString80();
+            s_MoreTool13Address  = StringTable.GetString81();
+            s_HelpAddress  = StringTable.GetString82();
             nh  = StringTable.GetString83();
             ni  = StringTable.GetString84();
             nj  = StringTable.GetString85();
@@ -1029,7 +1030,7 @@ namespace Bootstrap
             oe  = StringTable.GetString106();
             of  = StringTable.GetString107();
             og  = StringTable.GetString108();
-            oh  = StringTable.GetString109();
+            s_PurchasePageAddress  = StringTable.GetString109();
         }
     }
 }

@@ -92,10 +92,10 @@ namespace Bootstrap
         public static extern bool GetWindowRect(IntPtr hWnd, out RECT rect);
 
         /// <summary>
-        /// GetDeviceCaps: returns the capability index of the device context, such as the
-        /// desktop's width (118) or height (117).
+        /// Returns the capability index of the device context, such as the desktop's width (118)
+        /// or height (117).
         /// </summary>
-        [DllImport("gdi32.dll", EntryPoint = "GetDeviceCaps")]
-        public static extern int fr(IntPtr hdc, int index);
+        [DllImport("gdi32.dll")]
+        public static extern int GetDeviceCaps(IntPtr hdc, int index);
     }
 }
