@@ -18,12 +18,12 @@ namespace ScreenRecorder.Tests
         {
             if (versionCode == 0)
             {
-                return TestSetup.CloseModals(() => TestSetup.Call(form, "SetRecordingActive", manual), 3000);
+                return TestSetup.CloseModals(() => TestSetup.Call(form, "CheckForUpdates", manual), 3000);
             }
             string seen = null;
             TestSetup.WithParseServer("{\"" + K.VersionClassName + "\": [{\"objectId\": \"v\", \"" + K.TypeKey + "\": 1, \"" + K.VersionNameKey + "\": \"9.9\", \""
                 + K.VersionCodeKey + "\": " + versionCode + ", \"" + K.LinkKey + "\": \"http://127.0.0.1:1/\", \"" + K.OrderKey + "\": 1, \"" + K.NameKey + "\": \"v\"}]}",
-                () => seen = TestSetup.CloseModals(() => TestSetup.Call(form, "SetRecordingActive", manual), 5000));
+                () => seen = TestSetup.CloseModals(() => TestSetup.Call(form, "CheckForUpdates", manual), 5000));
             return seen;
         }
 

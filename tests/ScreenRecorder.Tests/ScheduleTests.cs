@@ -59,9 +59,9 @@ namespace ScreenRecorder.Tests
             TestSetup.UseNewAppData();
             using (FormMain form = new FormMain())
             {
-                TestSetup.SetField(form, "m_st", new List<Profile>() { NewProfile(3, DateTime.Now.AddMinutes(1), DateTime.Now.AddMinutes(2)) });
+                TestSetup.SetField(form, "m_Profiles", new List<Profile>() { NewProfile(3, DateTime.Now.AddMinutes(1), DateTime.Now.AddMinutes(2)) });
                 TestSetup.Click(form, "timerSchedule_Tick");
-                Assert.Equal(0d, TestSetup.Field<double>(form, "m_pst"));
+                Assert.Equal(0d, TestSetup.Field<double>(form, "m_ScheduledTaskId"));
                 Assert.Equal(CaptureFlags.Stopped, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
             }
         }
@@ -75,9 +75,9 @@ namespace ScreenRecorder.Tests
                 // As on start: record-audio goes off when the engine lists no audio device.
                 TestSetup.Call(form, "LoadAudioDevices");
                 Profile profile = NewProfile(3, DateTime.Now.AddSeconds(-1), DateTime.Now.AddMinutes(1));
-                TestSetup.SetField(form, "m_st", new List<Profile>() { profile });
+                TestSetup.SetField(form, "m_Profiles", new List<Profile>() { profile });
                 TestSetup.Click(form, "timerSchedule_Tick");
-                Assert.Equal(3d, TestSetup.Field<double>(form, "m_pst"));
+                Assert.Equal(3d, TestSetup.Field<double>(form, "m_ScheduledTaskId"));
                 Assert.Equal(CaptureFlags.Recording, TestSetup.Field<CaptureFlags>(form, "m_WorkingStatus"));
                 Assert.True(TestSetup.Field<Timer>(form, "timerScheduleStop").Enabled);
                 Assert.False(TestSetup.Field<Timer>(form, "timerSchedule").Enabled);

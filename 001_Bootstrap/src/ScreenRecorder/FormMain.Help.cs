@@ -23,7 +23,7 @@ namespace ScreenRecorder
         /// there is none or that the server gave no answer; the start-up check (false) then stays
         /// silent.
         /// </summary>
-        private async void SetRecordingActive(bool manual)
+        private async void CheckForUpdates(bool manual)
         {
             CloudServicesLibrary::CloudServices.cp latest = await ActivationClient.GetInstance().GetLatestObjectAsync(1);
             Version version = typeof(FormMain).Assembly.GetName().Version;

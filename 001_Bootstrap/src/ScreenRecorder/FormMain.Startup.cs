@@ -66,7 +66,7 @@ namespace ScreenRecorder
             SelectFullScreen();
             LoadAudioDevices();
             RefreshRecordList();
-            RefreshWindowList();
+            ReloadProfiles();
             UpdateControlStates();
         }
 

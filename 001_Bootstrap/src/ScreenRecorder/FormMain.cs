@@ -67,11 +67,11 @@ namespace ScreenRecorder
         /// <summary>
         /// 定时任务
         /// </summary>
-        private List<Profile> m_st;
+        private List<Profile> m_Profiles;
         /// <summary>
         /// 已经执行的定时任务ID
         /// </summary>
-        private double m_pst;
+        private double m_ScheduledTaskId;
         /// <summary>
         /// 录制来源类型
         /// </summary>
@@ -275,7 +275,7 @@ namespace ScreenRecorder
                 if (TrialLicense.GetInstance().IsAutoStartRecording())
                 {
                     // This only arms the countdown; capture starts later from timerCountdown_Tick.
-                    ShowRecorderWindow();
+                    StartCountdown();
                 }
 
                 if (TrialLicense.GetInstance().IsStartHidden())
@@ -300,7 +300,7 @@ namespace ScreenRecorder
                     }
                     else if (TrialLicense.GetInstance().IsAutoUpdateEnabled())
                     {
-                        SetRecordingActive(false);
+                        CheckForUpdates(false);
                     }
 
                     CheckDiskSpace();
@@ -322,7 +322,7 @@ namespace ScreenRecorder
         #region 菜单与工具栏事件
         private void menuItemStart_Click(object sender, EventArgs e)
         {
-            ShowRecorderWindow();
+            StartCountdown();
         }
 
         private void menuItemPause_Click(object sender, EventArgs e)
@@ -387,12 +387,12 @@ namespace ScreenRecorder
 
         private void menuItemRecordingActive_Click(object sender, EventArgs e)
         {
-            SetRecordingActive(true);
+            CheckForUpdates(true);
         }
 
         private void toolStripButtonStart_Click(object sender, EventArgs e)
         {
-            ShowRecorderWindow();
+            StartCountdown();
         }
 
         private void toolStripButtonPause_Click(object sender, EventArgs e)
@@ -506,7 +506,7 @@ namespace ScreenRecorder
         #region 托盘与来源选择
         private void trayItemShow_Click(object sender, EventArgs e)
         {
-            ApplySourceSelection();
+            RestoreFromTray();
         }
 
         private void trayItemExit_Click(object sender, EventArgs e)
@@ -516,7 +516,7 @@ namespace ScreenRecorder
 
         private void notifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            ApplySourceSelection();
+            RestoreFromTray();
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace ScreenRecorder
         {
             if (m_WorkingStatus == CaptureFlags.Stopped)
             {
-                ShowRecorderWindow();
+                StartCountdown();
                 return;
             }
             StopRecord();
@@ -616,7 +616,7 @@ namespace ScreenRecorder
             int result = StartRecording(flags, outputFolder, frameRate);
             if (result == 0)
             {
-                m_pst = taskId;
+                m_ScheduledTaskId = taskId;
                 timerSchedule.Enabled = false;
                 timerScheduleStop.Enabled = true;
             }
@@ -625,15 +625,16 @@ namespace ScreenRecorder
 
         /// <summary>
         /// Does not start capture itself. It minimizes the form, arms the countdown, and leaves
-        /// StartRecording to timerCountdown_Tick. Clearing m_pst detaches a manual start from any
-        /// scheduled task id. Countdown seconds become milliseconds, so 5 gives 5000.
+        /// StartRecording to timerCountdown_Tick. Clearing m_ScheduledTaskId detaches a manual
+        /// start from any scheduled task id. Countdown seconds become milliseconds, so 5 gives
+        /// 5000.
         /// </summary>
-        public int ShowRecorderWindow()
+        public int StartCountdown()
         {
             // Minimizing raises SizeChanged, which hides the taskbar button when minimize-to-tray
             // is set.
             WindowState = FormWindowState.Minimized;
-            m_pst = 0d;
+            m_ScheduledTaskId = 0d;
             if (TrialLicense.GetInstance().IsCountdownEnabled())
             {
                 int seconds = TrialLicense.GetInstance().GetCountdownSeconds();
@@ -816,7 +817,7 @@ namespace ScreenRecorder
             }
             if (new FormScheduleManager() { MainForm = this }.ShowDialog() == DialogResult.OK)
             {
-                m_st = ReadProfiles();
+                m_Profiles = ReadProfiles();
             }
         }
 
@@ -856,24 +857,25 @@ namespace ScreenRecorder
         /// <summary>
         /// The tray menu item and a double-click on the tray icon both land here.
         /// </summary>
-        public void ApplySourceSelection()
+        public void RestoreFromTray()
         {
             RestoreWindow();
         }
 
         /// <summary>
-        /// Reloads the scheduled profiles into m_st, which can become null as ReadProfiles allows.
+        /// Reloads the scheduled profiles into m_Profiles, which can become null as ReadProfiles
+        /// allows.
         /// </summary>
-        public void RefreshWindowList()
+        public void ReloadProfiles()
         {
-            m_st = ReadProfiles();
+            m_Profiles = ReadProfiles();
         }
         #endregion
 
         #region 任务与录制列表
         /// <summary>
         /// Returns null, not an empty list, when the database cannot be opened, and callers assign
-        /// that null to m_st.
+        /// that null to m_Profiles.
         /// </summary>
         private List<Profile> ReadProfiles()
         {
@@ -1754,7 +1756,7 @@ namespace ScreenRecorder
 
         private void comboBoxWindows_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            if ((WindowChoice)comboBoxWindows.SelectedItem != null)
+            if (comboBoxWindows.SelectedItem != null)
             {
                 EnableHighlight(true);
                 return;
@@ -1851,7 +1853,7 @@ namespace ScreenRecorder
         }
 
         /// <summary>
-        /// Runs every 50 ms once ShowRecorderWindow arms it. The time is reduced before the test,
+        /// Runs every 50 ms once StartCountdown arms it. The time is reduced before the test,
         /// so recording starts on the first tick that takes it below zero. With a 3 s countdown:
         /// 2950 shows 3, 950 shows 1, 0 still shows 1, and -50 starts recording, about 61 ticks or
         /// 3.05 s after arming. With the countdown off the value starts at 0, so recording starts
@@ -1875,7 +1877,7 @@ namespace ScreenRecorder
                 int result = StartRecording(flags, outputFolder, frameRate);
                 if (result < 0)
                 {
-                    // ShowRecorderWindow minimized the form, so it is brought back to normal
+                    // StartCountdown minimized the form, so it is brought back to normal
                     // before the error is shown.
                     WindowState = FormWindowState.Normal;
                     string caption = TrialLicense.GetInstance().GetCaption();
