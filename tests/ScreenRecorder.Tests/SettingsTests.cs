@@ -31,7 +31,7 @@ namespace ScreenRecorder.Tests
             // Defaults then OK stores the factory values again, so no stored value outlives the test.
             TestSetup.Click(reopened, "ButtonClear_Click");
             TestSetup.Click(reopened, "ButtonSaveAndClose");
-            Assert.False(TrialLicense.GetInstance().IsRegistryValuePresent());
+            Assert.False(TrialLicense.GetInstance().IsClipboardSaveEnabled());
             Assert.Equal(10, TrialLicense.GetInstance().GetFrameRate());
         }
     }

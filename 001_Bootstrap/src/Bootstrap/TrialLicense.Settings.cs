@@ -157,12 +157,12 @@ namespace Bootstrap
         }
 
         /// <summary>
-        /// Clipboard saving is kept as the presence of the value that IsRegistryValuePresent
+        /// Clipboard saving is kept as the presence of the value that IsClipboardSaveEnabled
         /// reads.
         /// </summary>
-        public void SetRegistryValuePresent(bool present)
+        public void SetClipboardSaveEnabled(bool enabled)
         {
-            if (present)
+            if (enabled)
             {
                 Registry.SetValue(StringTable.GetString45(), StringTable.GetString46(), 1);
                 return;

@@ -309,7 +309,7 @@ namespace Bootstrap
         /// <summary>
         /// Only the presence of the value is checked, not its content.
         /// </summary>
-        public bool IsRegistryValuePresent()
+        public bool IsClipboardSaveEnabled()
         {
             if (Registry.GetValue(StringTable.GetString45(), StringTable.GetString46(), null) == null)
             {

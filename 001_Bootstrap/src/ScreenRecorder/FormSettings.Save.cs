@@ -30,7 +30,7 @@ namespace ScreenRecorder
             license.SetNoDraw(m_NoDraw.Checked);
             license.SetWindows81(m_WindowsVer.Checked);
             license.SetSaveWinRect(m_SaveWinRec.Checked);
-            license.SetRegistryValuePresent(m_ClipSave.Checked);
+            license.SetClipboardSaveEnabled(m_ClipSave.Checked);
             license.SetAutoCapture(m_AutoCap.Checked);
             license.SetFlipVertical(m_FlipVertical.Checked);
             license.SetFlipHorizontal(m_FlipHorizontal.Checked);

@@ -224,7 +224,7 @@ namespace ScreenRecorder
             m_SaveWinRec.Checked = chk;
             
             // クリップボード保存
-            chk = TrialLicense.GetInstance().IsRegistryValuePresent();
+            chk = TrialLicense.GetInstance().IsClipboardSaveEnabled();
             // This is loaded before auto capture on purpose. Checking m_AutoCap below fires
             // OnCheckAutoCap, which forces this box on even when the stored value was off.
             m_ClipSave.Checked = chk;
