@@ -65,11 +65,11 @@ namespace CloudServicesExample
         {
             Print("InitializeAsync", await host.InitializeAsync());
             Print("GetLatestObjectAsync(1)", await host.GetLatestObjectAsync(1));
-            an link = await host.LinkAccountAsync(new am { wg = 1, wh = 1, wi = 1, wj = "demo", wk = "demo-pass", wl = "Demo User", wm = "demo@example.org" }, true);
+            LinkAccountResult link = await host.LinkAccountAsync(new LinkAccountRequest { wg = 1, Type = 1, wi = 1, UserName = "demo", Password = "demo-pass", FullName = "Demo User", Email = "demo@example.org" }, true);
             Print("LinkAccountAsync", link);
-            Print("RegisterDeviceAsync", await host.RegisterDeviceAsync(new ak { vs = 1, vt = 1, vu = 1, vv = "Demo Device", vw = "device@example.org", vx = "1", vy = "device-1", vz = "en" }, false));
+            Print("RegisterDeviceAsync", await host.RegisterDeviceAsync(new RegisterDeviceRequest { vs = 1, Type = 1, vu = 1, FullName = "Demo Device", Email = "device@example.org", Group = "1", vy = "device-1", Language = "en" }, false));
             Print("SaveSettingsAsync", await host.SaveSettingsAsync(new Dictionary<string, object> { { ParseClientHost.LanguageKey, "en" } }));
-            Print("GetConfigAsync", await host.GetConfigAsync(new cn { akh = 1, aki = 1, akj = 1, akk = "demo", akl = "demo-pass", akm = "Demo User", akn = "demo@example.org" }));
+            Print("GetConfigAsync", await host.GetConfigAsync(new ConfigRequest { akh = 1, Type = 1, akj = 1, UserName = "demo", Password = "demo-pass", FullName = "Demo User", Email = "demo@example.org" }));
             Print("VerifyAsync", await host.VerifyAsync(new Dictionary<string, object> { { ParseClientHost.CodeKey, "any key" } }));
             Print("GetItemListAsync", await host.GetItemListAsync());
             Print("GetItemsAsync(1)", await host.GetItemsAsync(1));
@@ -103,7 +103,7 @@ namespace CloudServicesExample
             Print("GetCurrentSessionToken", host.GetCurrentSessionToken());
             Print("GetCurrentUserProfile", host.GetCurrentUserProfile());
             Print("LogOutAsync", await host.LogOutAsync());
-            Print("BecomeUserAsync(demo's session)", await host.BecomeUserAsync(link.wt));
+            Print("BecomeUserAsync(demo's session)", await host.BecomeUserAsync(link.SessionToken));
             Print("GetCurrentUsername after become", host.GetCurrentUsername());
             Print("GetStatusAsync(unknown id)", await host.GetStatusAsync("unknown"));
             Print("GetPresetRecordAsync(unknown id)", await host.GetPresetRecordAsync("unknown"));

@@ -4,93 +4,93 @@ namespace CloudServices
     /// <summary>
     /// The latest row of a type in the version class that ParseClientHost sends or returns.
     /// </summary>
-    public class cp
+    public class VersionInfo
     {
-        public string akq;
-        public int akr;
-        public string aks;
-        public int akt;
-        public string aku;
-        public int akv;
+        public string Name;
+        public int Type;
+        public string VersionName;
+        public int VersionCode;
+        public string Link;
+        public int Order;
     }
 
     /// <summary>
     /// The account link request that ParseClientHost sends or returns.
     /// </summary>
-    public class am
+    public class LinkAccountRequest
     {
         public int wg;
-        public int wh;
+        public int Type;
         public int wi;
-        public string wj;
-        public string wk;
-        public string wl;
-        public string wm;
+        public string UserName;
+        public string Password;
+        public string FullName;
+        public string Email;
     }
 
     /// <summary>
     /// The account link result that ParseClientHost sends or returns.
     /// </summary>
-    public class an
+    public class LinkAccountResult
     {
-        public int wn;
-        public string wo;
-        public string wp;
-        public string wq;
-        public string wr;
-        public string ws;
-        public string wt;
+        public int ResultCode;
+        public string ResultText;
+        public string UserId;
+        public string UserName;
+        public string Password;
+        public string FullName;
+        public string SessionToken;
     }
 
     /// <summary>
     /// The configuration request that ParseClientHost sends or returns.
     /// </summary>
-    public class cn
+    public class ConfigRequest
     {
         public int akh;
-        public int aki;
+        public int Type;
         public int akj;
-        public string akk;
-        public string akl;
-        public string akm;
-        public string akn;
+        public string UserName;
+        public string Password;
+        public string FullName;
+        public string Email;
     }
 
     /// <summary>
     /// The configuration result that ParseClientHost sends or returns.
     /// </summary>
-    public class co
+    public class ConfigResult
     {
-        public int ako;
-        public string akp;
+        public int ResultCode;
+        public string ResultText;
     }
 
     /// <summary>
     /// The device registration request that ParseClientHost sends or returns.
     /// </summary>
-    public class ak
+    public class RegisterDeviceRequest
     {
         public int vs;
-        public int vt;
+        public int Type;
         public int vu;
-        public string vv;
-        public string vw;
-        public string vx;
+        public string FullName;
+        public string Email;
+        public string Group;
         public string vy;
-        public string vz;
+        public string Language;
     }
 
     /// <summary>
     /// The device registration result that ParseClientHost sends or returns.
     /// </summary>
-    public class al
+    public class RegisterDeviceResult
     {
-        public int wa;
-        public string wb;
-        public string wc;
-        public string wd;
-        public string we;
-        public int wf;
+        public int ResultCode;
+        public string ResultText;
+        public string UserId;
+        public string UserName;
+        public string SessionToken;
+        public int NeedsToLogin;
     }
 
     /// <summary>

@@ -156,24 +156,24 @@ namespace CloudServices
 
         /// <summary>
         /// Fetches the single row of the given type with the highest version code. On no row or any
-        /// failure the caller gets the fresh cp, never null.
+        /// failure the caller gets the fresh VersionInfo, never null.
         /// </summary>
-        public async Task<cp> GetLatestObjectAsync(int type)
+        public async Task<VersionInfo> GetLatestObjectAsync(int type)
         {
-            cp latest = new cp();
+            VersionInfo latest = new VersionInfo();
             try
             {
                 ParseObject final = await ParseClient.Instance.GetQuery(VersionClassName).WhereEqualTo(TypeKey, type).OrderByDescending(VersionCodeKey).FirstAsync();
                 if (final != null)
                 {
                     // Get<T> throws when a column is missing. Fields assigned before that point
-                    // stay set, so the returned cp can be partly filled.
-                    latest.akq = final.Get<string>(NameKey);
-                    latest.akr = final.Get<int>(TypeKey);
-                    latest.aks = final.Get<string>(VersionNameKey);
-                    latest.akt = final.Get<int>(VersionCodeKey);
-                    latest.aku = final.Get<string>(LinkKey);
-                    latest.akv = final.Get<int>(OrderKey);
+                    // stay set, so the returned VersionInfo can be partly filled.
+                    latest.Name = final.Get<string>(NameKey);
+                    latest.Type = final.Get<int>(TypeKey);
+                    latest.VersionName = final.Get<string>(VersionNameKey);
+                    latest.VersionCode = final.Get<int>(VersionCodeKey);
+                    latest.Link = final.Get<string>(LinkKey);
+                    latest.Order = final.Get<int>(OrderKey);
                 }
                 return latest;
             }
@@ -184,24 +184,24 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Never throws once the parameters are built. Any failure comes back as wn = -1 with the
-        /// exception message in wo.
+        /// Never throws once the parameters are built. Any failure comes back as ResultCode = -1 with the
+        /// exception message in ResultText.
         /// </summary>
-        public async Task<an> LinkAccountAsync(am request, bool isPrimary)
+        public async Task<LinkAccountResult> LinkAccountAsync(LinkAccountRequest request, bool isPrimary)
         {
-            an result = new an();
-            result.wn = -1;
-            result.wo = StringTable.GetString0();
+            LinkAccountResult result = new LinkAccountResult();
+            result.ResultCode = -1;
+            result.ResultText = StringTable.GetString0();
             // These Adds run before the try. A null request, or a null in a field that gets
-            // ToString, throws to the caller instead of producing wn = -1.
+            // ToString, throws to the caller instead of producing ResultCode = -1.
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add(StringTable.GetString316(), request.wg.ToString());
-            parameters.Add(StringTable.GetString114(), request.wh.ToString());
+            parameters.Add(StringTable.GetString114(), request.Type.ToString());
             parameters.Add(StringTable.GetString317(), request.wi.ToString());
-            parameters.Add(StringTable.GetString321(), request.wj);
-            parameters.Add(StringTable.GetString322(), request.wk);
-            parameters.Add(StringTable.GetString127(), request.wl);
-            parameters.Add(StringTable.GetString126(), request.wm);
+            parameters.Add(StringTable.GetString321(), request.UserName);
+            parameters.Add(StringTable.GetString322(), request.Password);
+            parameters.Add(StringTable.GetString127(), request.FullName);
+            parameters.Add(StringTable.GetString126(), request.Email);
             // The extra parameter is sent only for non-primary calls. The primary path omits it
             // entirely rather than sending a false value.
             if (!isPrimary)
@@ -221,21 +221,21 @@ namespace CloudServices
                 string password = json.Value<string>(StringTable.GetString322()) ?? StringTable.GetString0();
                 string fullName = json.Value<string>(StringTable.GetString127()) ?? StringTable.GetString0();
                 string sessionToken = json.Value<string>(StringTable.GetString120()) ?? StringTable.GetString0();
-                result.wn = resultCode;
-                result.wo = resultText;
-                result.wp = userId;
-                result.wq = userName;
-                result.wr = password;
-                result.ws = fullName;
-                result.wt = sessionToken;
+                result.ResultCode = resultCode;
+                result.ResultText = resultText;
+                result.UserId = userId;
+                result.UserName = userName;
+                result.Password = password;
+                result.FullName = fullName;
+                result.SessionToken = sessionToken;
                 return result;
             }
             catch (Exception ex)
             {
                 // Reset to -1 here because an exception can come after the code was parsed and
                 // assigned.
-                result.wn = -1;
-                result.wo = ex.Message;
+                result.ResultCode = -1;
+                result.ResultText = ex.Message;
                 return result;
             }
         }
@@ -244,33 +244,33 @@ namespace CloudServices
         /// Same request shape and failure contract as LinkAccountAsync, but only the code and text
         /// are read back.
         /// </summary>
-        public async Task<co> GetConfigAsync(cn request)
+        public async Task<ConfigResult> GetConfigAsync(ConfigRequest request)
         {
-            co result = new co();
-            result.ako = -1;
-            result.akp = StringTable.GetString0();
+            ConfigResult result = new ConfigResult();
+            result.ResultCode = -1;
+            result.ResultText = StringTable.GetString0();
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add(StringTable.GetString316(), request.akh.ToString());
-            parameters.Add(StringTable.GetString114(), request.aki.ToString());
+            parameters.Add(StringTable.GetString114(), request.Type.ToString());
             parameters.Add(StringTable.GetString317(), request.akj.ToString());
-            parameters.Add(StringTable.GetString321(), request.akk);
-            parameters.Add(StringTable.GetString322(), request.akl);
-            parameters.Add(StringTable.GetString127(), request.akm);
-            parameters.Add(StringTable.GetString126(), request.akn);
+            parameters.Add(StringTable.GetString321(), request.UserName);
+            parameters.Add(StringTable.GetString322(), request.Password);
+            parameters.Add(StringTable.GetString127(), request.FullName);
+            parameters.Add(StringTable.GetString126(), request.Email);
             try
             {
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetConfigFunctionName, parameters);
                 JObject json = JObject.Parse(response);
                 int resultCode = json.Value<int?>(StringTable.GetString315()) ?? -1;
                 string resultText = json.Value<string>(StringTable.GetString320()) ?? StringTable.GetString0();
-                result.ako = resultCode;
-                result.akp = resultText;
+                result.ResultCode = resultCode;
+                result.ResultText = resultText;
                 return result;
             }
             catch (Exception ex)
             {
-                result.ako = -1;
-                result.akp = ex.Message;
+                result.ResultCode = -1;
+                result.ResultText = ex.Message;
                 return result;
             }
         }
@@ -279,21 +279,21 @@ namespace CloudServices
         /// Same pattern as LinkAccountAsync. The parameter adds likewise run outside the try, and
         /// non-primary calls add the same extra flag.
         /// </summary>
-        public async Task<al> RegisterDeviceAsync(ak request, bool isPrimary)
+        public async Task<RegisterDeviceResult> RegisterDeviceAsync(RegisterDeviceRequest request, bool isPrimary)
         {
             Dictionary<string, object> parameters = default;
-            al result = new al();
-            result.wa = -1;
-            result.wb = StringTable.GetString0();
+            RegisterDeviceResult result = new RegisterDeviceResult();
+            result.ResultCode = -1;
+            result.ResultText = StringTable.GetString0();
             parameters = new Dictionary<string, object>();
             parameters.Add(StringTable.GetString316(), request.vs.ToString());
-            parameters.Add(StringTable.GetString114(), request.vt.ToString());
+            parameters.Add(StringTable.GetString114(), request.Type.ToString());
             parameters.Add(StringTable.GetString317(), request.vu.ToString());
-            parameters.Add(StringTable.GetString127(), request.vv);
-            parameters.Add(StringTable.GetString126(), request.vw);
-            parameters.Add(StringTable.GetString115(), request.vx);
+            parameters.Add(StringTable.GetString127(), request.FullName);
+            parameters.Add(StringTable.GetString126(), request.Email);
+            parameters.Add(StringTable.GetString115(), request.Group);
             parameters.Add(StringTable.GetString318(), request.vy);
-            parameters.Add(StringTable.GetString117(), request.vz);
+            parameters.Add(StringTable.GetString117(), request.Language);
             if (!isPrimary)
             {
                 parameters.Add(StringTable.GetString319(), StringTable.GetString196());
@@ -309,18 +309,18 @@ namespace CloudServices
                 string sessionToken = json.Value<string>(StringTable.GetString120()) ?? StringTable.GetString0();
                 // An absent flag reads as 0.
                 int needsToLogin = json.Value<int?>(StringTable.GetString122()) ?? 0;
-                result.wa = resultCode;
-                result.wb = resultText;
-                result.wc = userId;
-                result.wd = userName;
-                result.we = sessionToken;
-                result.wf = needsToLogin;
+                result.ResultCode = resultCode;
+                result.ResultText = resultText;
+                result.UserId = userId;
+                result.UserName = userName;
+                result.SessionToken = sessionToken;
+                result.NeedsToLogin = needsToLogin;
                 return result;
             }
             catch (Exception ex)
             {
-                result.wa = -1;
-                result.wb = ex.Message;
+                result.ResultCode = -1;
+                result.ResultText = ex.Message;
                 return result;
             }
         }

@@ -130,29 +130,29 @@ namespace CloudServices.Tests
         [Fact]
         public async Task LatestVersionIsTheHighestCodeOfTheTypeAndAMissingColumnStaysEmpty()
         {
-            cp latest = await host.GetLatestObjectAsync(1);
-            Assert.Equal(("b", "1.1", 110, "l2"), (latest.akq, latest.aks, latest.akt, latest.aku));
+            VersionInfo latest = await host.GetLatestObjectAsync(1);
+            Assert.Equal(("b", "1.1", 110, "l2"), (latest.Name, latest.VersionName, latest.VersionCode, latest.Link));
             latest = await host.GetLatestObjectAsync(2);
-            Assert.Equal(("2.0", 999, null, 0), (latest.aks, latest.akt, latest.aku, latest.akv));
+            Assert.Equal(("2.0", 999, null, 0), (latest.VersionName, latest.VersionCode, latest.Link, latest.Order));
         }
 
         [Fact]
         public async Task LinkedAccountReadsTheSavedSettingsAndAWrongPasswordIsRefused()
         {
-            an link = await host.LinkAccountAsync(new am { wj = "bo", wk = "pw", wl = "Bo" }, true);
-            Assert.Equal((0, "bo", "Bo"), (link.wn, link.wq, link.ws));
+            LinkAccountResult link = await host.LinkAccountAsync(new LinkAccountRequest { UserName = "bo", Password = "pw", FullName = "Bo" }, true);
+            Assert.Equal((0, "bo", "Bo"), (link.ResultCode, link.UserName, link.FullName));
             Assert.True(await host.SaveSettingsAsync(new Dictionary<string, object> { { K.LanguageKey, "en" } }));
-            Assert.Contains("\"en\"", (await host.GetConfigAsync(new cn { akk = "bo", akl = "pw" })).akp);
-            Assert.NotEqual(0, (await host.GetConfigAsync(new cn { akk = "bo", akl = "bad" })).ako);
+            Assert.Contains("\"en\"", (await host.GetConfigAsync(new ConfigRequest { UserName = "bo", Password = "pw" })).ResultText);
+            Assert.NotEqual(0, (await host.GetConfigAsync(new ConfigRequest { UserName = "bo", Password = "bad" })).ResultCode);
         }
 
         [Fact]
         public async Task RegisteredDeviceCanLogInAndIsKnownTheSecondTime()
         {
-            var device = new ak { vv = "dev", vy = "d-1" };
-            al first = await host.RegisterDeviceAsync(device, true);
-            Assert.Equal((0, "dev", 0), (first.wa, first.wd, first.wf));
-            Assert.Equal(1, (await host.RegisterDeviceAsync(device, false)).wf);
+            var device = new RegisterDeviceRequest { FullName = "dev", vy = "d-1" };
+            RegisterDeviceResult first = await host.RegisterDeviceAsync(device, true);
+            Assert.Equal((0, "dev", 0), (first.ResultCode, first.UserName, first.NeedsToLogin));
+            Assert.Equal(1, (await host.RegisterDeviceAsync(device, false)).NeedsToLogin);
             Assert.True(await host.LogInAsync("dev", "d-1"));
         }
 
@@ -243,9 +243,9 @@ namespace CloudServices.Tests
             Assert.Null(await dead.SubmitReportAsync(new z()));
             Assert.False(await dead.SaveSettingsAsync(new Dictionary<string, object>()));
             Assert.Empty(await dead.GetItemListAsync());
-            an link = await dead.LinkAccountAsync(new am(), true);
-            Assert.Equal(-1, link.wn);
-            Assert.NotEqual("", link.wo);
+            LinkAccountResult link = await dead.LinkAccountAsync(new LinkAccountRequest(), true);
+            Assert.Equal(-1, link.ResultCode);
+            Assert.NotEqual("", link.ResultText);
         }
     }
 }

@@ -25,23 +25,23 @@ namespace ScreenRecorder
         /// </summary>
         private async void CheckForUpdates(bool manual)
         {
-            CloudServicesLibrary::CloudServices.cp latest = await ActivationClient.GetInstance().GetLatestObjectAsync(1);
+            CloudServicesLibrary::CloudServices.VersionInfo latest = await ActivationClient.GetInstance().GetLatestObjectAsync(1);
             Version version = typeof(FormMain).Assembly.GetName().Version;
             int versionCode = version.Major * 100 + version.Minor * 10 + version.Build;
             string caption = TrialLicense.GetInstance().GetCaption();
-            if (latest.akt > versionCode)
+            if (latest.VersionCode > versionCode)
             {
-                string message = string.Format("Version {0} is available. Open its page?", latest.aks);
+                string message = string.Format("Version {0} is available. Open its page?", latest.VersionName);
                 if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    TrialLicense.OpenAddress(latest.aku);
+                    TrialLicense.OpenAddress(latest.Link);
                 }
                 return;
             }
             if (manual)
             {
                 // An unreachable server yields an empty row, without a version name.
-                string message = latest.aks == null ? "The update server could not be reached." : "This is the latest version.";
+                string message = latest.VersionName == null ? "The update server could not be reached." : "This is the latest version.";
                 MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
