@@ -96,122 +96,122 @@ namespace CloudServices
     /// <summary>
     /// The entry of the item list that ParseClientHost sends or returns.
     /// </summary>
-    public class cq
+    public class ItemListEntry
     {
-        public int? akw;
-        public string akx;
-        public int? alb;
-        public string ale;
+        public int? ItemId;
+        public string ItemName;
+        public int? ItemCount;
+        public string ItemCode;
     }
 
     /// <summary>
     /// The report to submit that ParseClientHost sends or returns.
     /// </summary>
-    public class z
+    public class Report
     {
-        public int te;
-        public int td;
-        public string tg;
-        public int ti;
-        public int tj;
+        public int ItemId;
+        public int Score;
+        public string Content;
+        public int Duration;
+        public int Bonus;
     }
 
     /// <summary>
     /// The result of a submitted report that ParseClientHost sends or returns.
     /// </summary>
-    public class r
+    public class SubmitReportResult
     {
-        public int sb;
-        public string sc;
-        public string sd;
+        public int ResultCode;
+        public string ResultText;
+        public string ObjectId;
     }
 
     /// <summary>
     /// The profile to submit that ParseClientHost sends or returns.
     /// </summary>
-    public class aa
+    public class Profile
     {
-        public int tm;
-        public int tl;
-        public string tr;
-        public double tq;
+        public int ItemId;
+        public int Score;
+        public string Data;
+        public double Ratio;
     }
 
     /// <summary>
     /// The result of a submitted profile that ParseClientHost sends or returns.
     /// </summary>
-    public class s
+    public class SubmitProfileResult
     {
-        public int sb;
-        public string sc;
-        public string se;
-        public string sf;
+        public int ResultCode;
+        public string ResultText;
+        public string ObjectId;
+        public string Summary;
     }
 
     /// <summary>
     /// The status of a submitted report that ParseClientHost sends or returns.
     /// </summary>
-    public class v
+    public class ReportStatus
     {
-        public int sb;
-        public string sc;
-        public int sn;
-        public int sm;
-        public long so;
-        public long sp;
-        public int sq;
-        public int sr;
+        public int ResultCode;
+        public string ResultText;
+        public int Rank;
+        public int Score;
+        public long StartTime;
+        public long EndTime;
+        public int Attempts;
+        public int Multiplier;
     }
 
     /// <summary>
     /// The feed entry of a profile that ParseClientHost sends or returns.
     /// </summary>
-    public class g
+    public class ProfileFeedEntry
     {
-        public int sb;
-        public string sc;
-        public string du;
+        public int ResultCode;
+        public string ResultText;
+        public string ObjectId;
     }
 
     /// <summary>
     /// The stored profile that ParseClientHost sends or returns.
     /// </summary>
-    public class u
+    public class StoredProfile
     {
-        public int sb;
-        public string sc;
-        public string sk;
-        public string sj;
+        public int ResultCode;
+        public string ResultText;
+        public string Value;
+        public string StatusLink;
     }
 
     /// <summary>
     /// The item of a group, with its entries that ParseClientHost sends or returns.
     /// </summary>
-    public class bu
+    public class GroupItem
     {
-        public int ahd;
-        public string ahe;
-        public List<bv> ahf = new List<bv>();
+        public int Type;
+        public string Name;
+        public List<ItemEntry> Entries = new List<ItemEntry>();
     }
 
     /// <summary>
     /// The entry of an item that ParseClientHost sends or returns.
     /// </summary>
-    public class bv
+    public class ItemEntry
     {
-        public string ahg;
-        public float ahh;
-        public int ahi;
+        public string EntryName;
+        public float EntryValue;
+        public int EntryCount;
     }
 
     /// <summary>
     /// The message for a session that ParseClientHost sends or returns.
     /// </summary>
-    public class h
+    public class SessionMessage
     {
-        public int sb;
-        public string sc;
-        public string dv;
+        public int ResultCode;
+        public string ResultText;
+        public string Message;
     }
 
     /// <summary>
@@ -328,19 +328,19 @@ namespace CloudServices
     /// <summary>
     /// The token answer that ParseClientHost sends or returns.
     /// </summary>
-    public class j
+    public class TokenAnswer
     {
-        public int sb;
-        public string sc;
-        public string ea;
+        public int ResultCode;
+        public string ResultText;
+        public string Message;
     }
 
     /// <summary>
     /// The status answer that ParseClientHost sends or returns.
     /// </summary>
-    public class q
+    public class StatusAnswer
     {
-        public int sb;
-        public string sc;
+        public int ResultCode;
+        public string ResultText;
     }
 }

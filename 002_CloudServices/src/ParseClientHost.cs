@@ -377,9 +377,9 @@ namespace CloudServices
         /// Sends no parameters. Returns every item parsed before any failure, so an exception
         /// midway yields a partial list rather than an empty one.
         /// </summary>
-        public async Task<List<cq>> GetItemListAsync()
+        public async Task<List<ItemListEntry>> GetItemListAsync()
         {
-            List<cq> items = new List<cq>();
+            List<ItemListEntry> items = new List<ItemListEntry>();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
@@ -393,11 +393,11 @@ namespace CloudServices
                     // loop, keeping the items added so far.
                     foreach (JObject itemJson in j)
                     {
-                        cq recordItem = new cq();
-                        recordItem.akw = itemJson.Value<int?>(ItemIdKey);
-                        recordItem.akx = itemJson.Value<string>(ItemNameKey);
-                        recordItem.alb = itemJson.Value<int?>(ItemCountKey);
-                        recordItem.ale = itemJson.Value<string>(ItemCodeKey);
+                        ItemListEntry recordItem = new ItemListEntry();
+                        recordItem.ItemId = itemJson.Value<int?>(ItemIdKey);
+                        recordItem.ItemName = itemJson.Value<string>(ItemNameKey);
+                        recordItem.ItemCount = itemJson.Value<int?>(ItemCountKey);
+                        recordItem.ItemCode = itemJson.Value<string>(ItemCodeKey);
                         items.Add(recordItem);
                     }
                 }
@@ -410,34 +410,34 @@ namespace CloudServices
 
         /// <summary>
         /// Returns null on any exception, so callers must null-check. Non-success codes still
-        /// return an r carrying the code and text.
+        /// return a SubmitReportResult carrying the code and text.
         /// </summary>
-        public async Task<r> SubmitReportAsync(z report)
+        public async Task<SubmitReportResult> SubmitReportAsync(Report report)
         {
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
-                parameters.Add(ItemIdKey, report.te);
-                parameters.Add(ScoreKey, report.td);
-                parameters.Add(ContentKey, report.tg);
-                parameters.Add(DurationKey, report.ti);
-                parameters.Add(BonusKey, report.tj);
+                parameters.Add(ItemIdKey, report.ItemId);
+                parameters.Add(ScoreKey, report.Score);
+                parameters.Add(ContentKey, report.Content);
+                parameters.Add(DurationKey, report.Duration);
+                parameters.Add(BonusKey, report.Bonus);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(SubmitReportFunctionName, parameters);
                 JObject json = JObject.Parse(response);
                 int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
                 string resultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                string userId = StringTable.GetString0();
-                // The object id is read only on success. Otherwise sd holds the StringTable
+                string objectId = StringTable.GetString0();
+                // The object id is read only on success. Otherwise ObjectId holds the StringTable
                 // default text.
                 if (resultCode == SuccessCode)
                 {
-                    userId = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
+                    objectId = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
                 }
-                r fr = new r();
-                fr.sb = resultCode;
-                fr.sc = resultText;
-                fr.sd = userId;
-                return fr;
+                SubmitReportResult result = new SubmitReportResult();
+                result.ResultCode = resultCode;
+                result.ResultText = resultText;
+                result.ObjectId = objectId;
+                return result;
             }
             catch (Exception ex)
             {
@@ -445,32 +445,32 @@ namespace CloudServices
             return null;
         }
 
-        public async Task<s> SubmitProfileAsync(aa profile)
+        public async Task<SubmitProfileResult> SubmitProfileAsync(Profile profile)
         {
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
-                parameters.Add(ItemIdKey, profile.tm);
-                parameters.Add(ScoreKey, profile.tl);
-                parameters.Add(DataKey, profile.tr);
-                parameters.Add(RatioKey, profile.tq);
+                parameters.Add(ItemIdKey, profile.ItemId);
+                parameters.Add(ScoreKey, profile.Score);
+                parameters.Add(DataKey, profile.Data);
+                parameters.Add(RatioKey, profile.Ratio);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(SubmitProfileFunctionName, parameters);
                 JObject json = JObject.Parse(response);
                 int resultCode = json.Value<int?>(ResultCodeKey) ?? -1;
                 string resultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                string userId = StringTable.GetString0();
+                string objectId = StringTable.GetString0();
                 string summary = StringTable.GetString0();
                 if (resultCode == SuccessCode)
                 {
-                    userId = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
+                    objectId = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
                     summary = json.Value<string>(SummaryKey) ?? StringTable.GetString0();
                 }
-                s fr = new s();
-                fr.sb = resultCode;
-                fr.sc = resultText;
-                fr.se = userId;
-                fr.sf = summary;
-                return fr;
+                SubmitProfileResult result = new SubmitProfileResult();
+                result.ResultCode = resultCode;
+                result.ResultText = resultText;
+                result.ObjectId = objectId;
+                result.Summary = summary;
+                return result;
             }
             catch (Exception ex)
             {
@@ -481,25 +481,25 @@ namespace CloudServices
         /// <summary>
         /// Returns null on any exception. Otherwise absent fields take neutral defaults.
         /// </summary>
-        public async Task<v> GetStatusAsync(string objectId)
+        public async Task<ReportStatus> GetStatusAsync(string objectId)
         {
-            v status = new v();
+            ReportStatus status = new ReportStatus();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters.Add(ObjectIdKey, objectId);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetStatusFunctionName, parameters);
                 JObject json = JObject.Parse(response);
-                status.sb = json.Value<int?>(ResultCodeKey) ?? -1;
-                status.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                status.ResultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                status.ResultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
                 // Defaults: rank -1, score 0, start and end times 0, attempts 0, multiplier 1. A
                 // multiplier of 1 keeps an absent value from zeroing a product.
-                status.sn = json.Value<int?>(RankKey) ?? -1;
-                status.sm = json.Value<int?>(ScoreKey) ?? 0;
-                status.so = json.Value<long?>(StartTimeKey) ?? 0L;
-                status.sp = json.Value<long?>(EndTimeKey) ?? 0L;
-                status.sq = json.Value<int?>(AttemptsKey) ?? 0;
-                status.sr = json.Value<int?>(MultiplierKey) ?? 1;
+                status.Rank = json.Value<int?>(RankKey) ?? -1;
+                status.Score = json.Value<int?>(ScoreKey) ?? 0;
+                status.StartTime = json.Value<long?>(StartTimeKey) ?? 0L;
+                status.EndTime = json.Value<long?>(EndTimeKey) ?? 0L;
+                status.Attempts = json.Value<int?>(AttemptsKey) ?? 0;
+                status.Multiplier = json.Value<int?>(MultiplierKey) ?? 1;
                 return status;
             }
             catch (Exception ex)
@@ -512,18 +512,18 @@ namespace CloudServices
         /// Calls the function named by GetFeedFunctionName and reads only the code, text and object
         /// id. Returns null on any exception.
         /// </summary>
-        public async Task<g> FetchProfileAsync(string objectId)
+        public async Task<ProfileFeedEntry> FetchProfileAsync(string objectId)
         {
-            g profile = new g();
+            ProfileFeedEntry profile = new ProfileFeedEntry();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters.Add(ObjectIdKey, objectId);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetFeedFunctionName, parameters);
                 JObject json = JObject.Parse(response);
-                profile.sb = json.Value<int?>(ResultCodeKey) ?? -1;
-                profile.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                profile.du = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
+                profile.ResultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                profile.ResultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                profile.ObjectId = json.Value<string>(ObjectIdKey) ?? StringTable.GetString0();
                 return profile;
             }
             catch (Exception ex)
@@ -532,19 +532,19 @@ namespace CloudServices
             return null;
         }
 
-        public async Task<u> GetProfileAsync(string objectId)
+        public async Task<StoredProfile> GetProfileAsync(string objectId)
         {
-            u profile = new u();
+            StoredProfile profile = new StoredProfile();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters.Add(ObjectIdKey, objectId);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetProfileFunctionName, parameters);
                 JObject json = JObject.Parse(response);
-                profile.sb = json.Value<int?>(ResultCodeKey) ?? -1;
-                profile.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                profile.sk = json.Value<string>(ValueKey) ?? StringTable.GetString0();
-                profile.sj = json.Value<string>(StatusLinkKey) ?? StringTable.GetString0();
+                profile.ResultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                profile.ResultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                profile.Value = json.Value<string>(ValueKey) ?? StringTable.GetString0();
+                profile.StatusLink = json.Value<string>(StatusLinkKey) ?? StringTable.GetString0();
                 return profile;
             }
             catch (Exception ex)
@@ -557,9 +557,9 @@ namespace CloudServices
         /// Returns an empty list for a non-zero code, a missing ItemsKey array or an exception. A
         /// failure inside the loop keeps the items already added.
         /// </summary>
-        public async Task<List<bu>> GetItemsAsync(int group)
+        public async Task<List<GroupItem>> GetItemsAsync(int group)
         {
-            List<bu> result = new List<bu>();
+            List<GroupItem> result = new List<GroupItem>();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
@@ -576,22 +576,22 @@ namespace CloudServices
                     for (int i = 0; i < j.Count; i++)
                     {
                         JObject itemJson = (JObject)j[i];
-                        bu item = new bu();
+                        GroupItem item = new GroupItem();
                         // Value<int> gives 0 for an absent key, so a missing type reads as 0
                         // rather than failing.
-                        item.ahd = itemJson.Value<int>(TypeKey);
-                        item.ahe = itemJson.Value<string>(NameKey) ?? StringTable.GetString0();
+                        item.Type = itemJson.Value<int>(TypeKey);
+                        item.Name = itemJson.Value<string>(NameKey) ?? StringTable.GetString0();
                         JArray entries = itemJson.Value<JArray>(EntriesKey);
                         if (entries != null)
                         {
                             for (int k = 0; k < entries.Count; k++)
                             {
                                 JObject entryJson = (JObject)entries[k];
-                                bv entry = new bv();
-                                entry.ahg = entryJson.Value<string>(EntryNameKey) ?? StringTable.GetString0();
-                                entry.ahh = entryJson.Value<float>(EntryValueKey);
-                                entry.ahi = entryJson.Value<int>(EntryCountKey);
-                                item.ahf.Add(entry);
+                                ItemEntry entry = new ItemEntry();
+                                entry.EntryName = entryJson.Value<string>(EntryNameKey) ?? StringTable.GetString0();
+                                entry.EntryValue = entryJson.Value<float>(EntryValueKey);
+                                entry.EntryCount = entryJson.Value<int>(EntryCountKey);
+                                item.Entries.Add(entry);
                             }
                         }
                         // An item without an EntriesKey array is returned with no entries.
@@ -631,26 +631,26 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Always returns an h. On an exception only sc is set, to the exception message. sb is not
+        /// Always returns a SessionMessage. On an exception only ResultText is set, to the exception message. ResultCode is not
         /// assigned on that path.
         /// </summary>
-        public async Task<h> GetMessageAsync(string sessionToken)
+        public async Task<SessionMessage> GetMessageAsync(string sessionToken)
         {
-            h message = new h();
+            SessionMessage message = new SessionMessage();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters.Add(SessionTokenKey, sessionToken);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetMessageFunctionName, parameters);
                 JObject json = JObject.Parse(response);
-                message.sb = json.Value<int?>(ResultCodeKey) ?? -1;
-                message.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                message.dv = json.Value<string>(MessageKey) ?? StringTable.GetString0();
+                message.ResultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                message.ResultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                message.Message = json.Value<string>(MessageKey) ?? StringTable.GetString0();
                 return message;
             }
             catch (Exception ex)
             {
-                message.sc = ex.Message;
+                message.ResultText = ex.Message;
             }
             return message;
         }
@@ -1142,12 +1142,12 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Sends the secret as a plain function parameter. On an exception only sc is set, to the
-        /// message, and sb is not assigned on that path.
+        /// Sends the secret as a plain function parameter. On an exception only ResultText is set, to the
+        /// message, and ResultCode is not assigned on that path.
         /// </summary>
-        public async Task<j> GetTokenAsync(string account, string secret)
+        public async Task<TokenAnswer> GetTokenAsync(string account, string secret)
         {
-            j token = new j();
+            TokenAnswer token = new TokenAnswer();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
@@ -1155,14 +1155,14 @@ namespace CloudServices
                 parameters.Add(SecretKey, secret);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetTokenFunctionName, parameters);
                 JObject json = JObject.Parse(response);
-                token.sb = json.Value<int?>(ResultCodeKey) ?? -1;
-                token.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                token.ea = json.Value<string>(MessageKey) ?? StringTable.GetString0();
+                token.ResultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                token.ResultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                token.Message = json.Value<string>(MessageKey) ?? StringTable.GetString0();
                 return token;
             }
             catch (Exception ex)
             {
-                token.sc = ex.Message;
+                token.ResultText = ex.Message;
             }
             return token;
         }
@@ -1171,22 +1171,22 @@ namespace CloudServices
         /// Calls the function named by GetRankFunctionName and reads back only the code and text.
         /// Exceptions are handled as in GetTokenAsync.
         /// </summary>
-        public async Task<q> FetchStatusAsync(string account)
+        public async Task<StatusAnswer> FetchStatusAsync(string account)
         {
-            q status = new q();
+            StatusAnswer status = new StatusAnswer();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters.Add(AccountKey, account);
                 string response = await ParseClient.Instance.CallCloudCodeFunctionAsync<string>(GetRankFunctionName, parameters);
                 JObject json = JObject.Parse(response);
-                status.sb = json.Value<int?>(ResultCodeKey) ?? -1;
-                status.sc = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                status.ResultCode = json.Value<int?>(ResultCodeKey) ?? -1;
+                status.ResultText = json.Value<string>(ResultTextKey) ?? StringTable.GetString0();
                 return status;
             }
             catch (Exception ex)
             {
-                status.sc = ex.Message;
+                status.ResultText = ex.Message;
             }
             return status;
         }

@@ -159,31 +159,31 @@ namespace CloudServices.Tests
         [Fact]
         public async Task ItemsOfTheGroupKeepThoseWithoutEntries()
         {
-            Assert.Equal("A", (await host.GetItemListAsync()).Single().ale);
-            List<bu> items = await host.GetItemsAsync(1);
-            Assert.Equal(new[] { "n", "empty" }, items.Select(item => item.ahe));
-            Assert.Equal(1.5f, items[0].ahf.Single().ahh);
-            Assert.Empty(items[1].ahf);
+            Assert.Equal("A", (await host.GetItemListAsync()).Single().ItemCode);
+            List<GroupItem> items = await host.GetItemsAsync(1);
+            Assert.Equal(new[] { "n", "empty" }, items.Select(item => item.Name));
+            Assert.Equal(1.5f, items[0].Entries.Single().EntryValue);
+            Assert.Empty(items[1].Entries);
         }
 
         [Fact]
         public async Task SubmittedReportAndProfileAreReadBack()
         {
-            r report = await host.SubmitReportAsync(new z { te = 7, td = 50, ti = 10 });
-            v status = await host.GetStatusAsync(report.sd);
-            Assert.Equal((50, 1, 1, 10000L), (status.sm, status.sn, status.sq, status.sp - status.so));
-            s profile = await host.SubmitProfileAsync(new aa { tm = 7, tr = "blob" });
-            Assert.Equal("blob", (await host.GetProfileAsync(profile.se)).sk);
-            Assert.Equal(profile.se, (await host.FetchProfileAsync(profile.se)).du);
+            SubmitReportResult report = await host.SubmitReportAsync(new Report { ItemId = 7, Score = 50, Duration = 10 });
+            ReportStatus status = await host.GetStatusAsync(report.ObjectId);
+            Assert.Equal((50, 1, 1, 10000L), (status.Score, status.Rank, status.Attempts, status.EndTime - status.StartTime));
+            SubmitProfileResult profile = await host.SubmitProfileAsync(new Profile { ItemId = 7, Data = "blob" });
+            Assert.Equal("blob", (await host.GetProfileAsync(profile.ObjectId)).Value);
+            Assert.Equal(profile.ObjectId, (await host.FetchProfileAsync(profile.ObjectId)).ObjectId);
         }
 
         [Fact]
         public async Task TokenOpensASessionWithItsMessage()
         {
-            j token = await host.GetTokenAsync("ann", "pw");
-            Assert.True(await host.ValidateSessionAsync(token.ea));
-            Assert.Equal("hi", (await host.GetMessageAsync(token.ea)).dv);
-            Assert.Equal(0, (await host.FetchStatusAsync("ann")).sb);
+            TokenAnswer token = await host.GetTokenAsync("ann", "pw");
+            Assert.True(await host.ValidateSessionAsync(token.Message));
+            Assert.Equal("hi", (await host.GetMessageAsync(token.Message)).Message);
+            Assert.Equal(0, (await host.FetchStatusAsync("ann")).ResultCode);
         }
 
         [Fact]
@@ -224,9 +224,9 @@ namespace CloudServices.Tests
         {
             f record = (await host.GetRecordsAsync())[1];
             Assert.Equal((-1, -1, 0, 0.0, ""), (record.db, record.de, record.dg, record.dp, record.dc));
-            v status = await host.GetStatusAsync("unknown");
-            Assert.Equal((-1, 0, 1), (status.sn, status.sm, status.sr));
-            Assert.NotEqual(0, status.sb);
+            ReportStatus status = await host.GetStatusAsync("unknown");
+            Assert.Equal((-1, 0, 1), (status.Rank, status.Score, status.Multiplier));
+            Assert.NotEqual(0, status.ResultCode);
         }
 
         [Fact]
@@ -240,7 +240,7 @@ namespace CloudServices.Tests
         public async Task UnreachableServerGivesNullFalseOrEmpty()
         {
             TestHost dead = Connect("http://127.0.0.1:1/parse/");
-            Assert.Null(await dead.SubmitReportAsync(new z()));
+            Assert.Null(await dead.SubmitReportAsync(new Report()));
             Assert.False(await dead.SaveSettingsAsync(new Dictionary<string, object>()));
             Assert.Empty(await dead.GetItemListAsync());
             LinkAccountResult link = await dead.LinkAccountAsync(new LinkAccountRequest(), true);
