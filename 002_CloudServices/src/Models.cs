@@ -217,112 +217,112 @@ namespace CloudServices
     /// <summary>
     /// The record that ParseClientHost sends or returns.
     /// </summary>
-    public class f
+    public class Record
     {
-        public string cy;
-        public long cz;
-        public long da;
-        public int db;
-        public string dc;
-        public string dd;
-        public int de;
-        public int dg;
-        public int dh;
-        public int di;
-        public string dk;
-        public string dj;
-        public int dl;
-        public int dm;
-        public string dn;
-        public double dp;
-        public string dq;
+        public string RecordId;
+        public long StartTime;
+        public long EndTime;
+        public int ResultCode;
+        public string ResultText;
+        public string RecordName;
+        public int Step;
+        public int Score;
+        public int ItemId;
+        public int Rank;
+        public string Label;
+        public string Content;
+        public int Duration;
+        public int Bonus;
+        public string Remark;
+        public double Ratio;
+        public string Data;
     }
 
     /// <summary>
     /// The rank entry that ParseClientHost sends or returns.
     /// </summary>
-    public class bw
+    public class RankEntry
     {
-        public string ahj;
-        public int ahk;
-        public int ahl;
-        public long ahm;
-        public long ahn;
-        public int aho;
-        public int ahp;
+        public string RecordId;
+        public int Type;
+        public int Group;
+        public long CreatedTime;
+        public long UpdatedTime;
+        public int Rank;
+        public int LevelValue;
     }
 
     /// <summary>
     /// The category that ParseClientHost sends or returns.
     /// </summary>
-    public class ci
+    public class Category
     {
-        public string ajg;
-        public string ajh;
-        public string aji;
-        public string ajj;
+        public string ObjectId;
+        public string Title;
+        public string Detail;
+        public string ParentId;
     }
 
     /// <summary>
     /// The preset category that ParseClientHost sends or returns.
     /// </summary>
-    public class ck
+    public class PresetCategory
     {
-        public string ajy;
-        public string ajz;
-        public string aka;
-        public string akb;
+        public string ObjectId;
+        public string Title;
+        public string Detail;
+        public string ParentId;
     }
 
     /// <summary>
     /// The record of a category that ParseClientHost sends or returns.
     /// </summary>
-    public class ch
+    public class CategoryRecord
     {
-        public string ait;
-        public string aiu;
-        public string aiv;
-        public int aiw;
-        public int aix;
-        public string aiy;
-        public string aiz;
-        public double aja;
-        public string ajb;
-        public string ajc;
-        public string ajd;
-        public string aje;
-        public string ajf;
+        public string ObjectId;
+        public string Title;
+        public string Detail;
+        public int Level;
+        public int Index;
+        public string Value;
+        public string Unit;
+        public double Amount;
+        public string Image;
+        public string Icon;
+        public string CategoryId;
+        public string Tag;
+        public string Description;
     }
 
     /// <summary>
     /// The preset of a preset category that ParseClientHost sends or returns.
     /// </summary>
-    public class cj
+    public class Preset
     {
-        public string ajl;
-        public string ajm;
-        public string ajn;
-        public int ajo;
-        public int ajp;
-        public string ajq;
-        public string ajr;
-        public double ajs;
-        public string ajt;
-        public string aju;
-        public string ajv;
-        public string ajw;
-        public string ajx;
+        public string ObjectId;
+        public string Title;
+        public string Detail;
+        public int Level;
+        public int Index;
+        public string Value;
+        public string Unit;
+        public double Amount;
+        public string Image;
+        public string Icon;
+        public string CategoryId;
+        public string Tag;
+        public string Description;
     }
 
     /// <summary>
     /// The current user's profile that ParseClientHost sends or returns.
     /// </summary>
-    public class i
+    public class UserProfile
     {
-        public string dw;
-        public string dx;
-        public string dy;
-        public string dz;
+        public string UserName;
+        public string UserFirstName;
+        public string UserLastName;
+        public string UserEmail;
     }
 
     /// <summary>

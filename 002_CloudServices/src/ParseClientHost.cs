@@ -659,9 +659,9 @@ namespace CloudServices
         /// Returns null for a non-success code, a missing ResultKey object or any exception. Only a
         /// successful reply yields a record.
         /// </summary>
-        public async Task<f> GetPresetRecordAsync(string objectId)
+        public async Task<Record> GetPresetRecordAsync(string objectId)
         {
-            f record = new f();
+            Record record = new Record();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
@@ -675,26 +675,26 @@ namespace CloudServices
                     JObject recordJson = json.Value<JObject>(ResultKey);
                     if (recordJson == null)
                         return null;
-                    record.cy = recordJson.Value<string>(RecordIdKey) ?? StringTable.GetString0();
-                    record.cz = recordJson.Value<long?>(StartTimeKey) ?? 0L;
-                    record.da = recordJson.Value<long?>(EndTimeKey) ?? 0L;
-                    record.db = recordJson.Value<int?>(ResultCodeKey) ?? -1;
-                    record.dc = recordJson.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                    record.dd = recordJson.Value<string>(RecordNameKey) ?? StringTable.GetString0();
-                    record.de = recordJson.Value<int?>(StepKey) ?? -1;
+                    record.RecordId = recordJson.Value<string>(RecordIdKey) ?? StringTable.GetString0();
+                    record.StartTime = recordJson.Value<long?>(StartTimeKey) ?? 0L;
+                    record.EndTime = recordJson.Value<long?>(EndTimeKey) ?? 0L;
+                    record.ResultCode = recordJson.Value<int?>(ResultCodeKey) ?? -1;
+                    record.ResultText = recordJson.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                    record.RecordName = recordJson.Value<string>(RecordNameKey) ?? StringTable.GetString0();
+                    record.Step = recordJson.Value<int?>(StepKey) ?? -1;
                     // The score defaults to -1 here but to 0 in GetRecordsAsync.
-                    record.dg = recordJson.Value<int?>(ScoreKey) ?? -1;
-                    record.dh = recordJson.Value<int?>(ItemIdKey) ?? -1;
-                    record.di = recordJson.Value<int?>(RankKey) ?? -1;
-                    record.dk = recordJson.Value<string>(LabelKey) ?? StringTable.GetString0();
-                    record.dj = recordJson.Value<string>(ContentKey) ?? StringTable.GetString0();
-                    record.dl = recordJson.Value<int?>(DurationKey) ?? -1;
-                    record.dm = recordJson.Value<int?>(BonusKey) ?? 0;
-                    record.dn = recordJson.Value<string>(RemarkKey) ?? StringTable.GetString0();
+                    record.Score = recordJson.Value<int?>(ScoreKey) ?? -1;
+                    record.ItemId = recordJson.Value<int?>(ItemIdKey) ?? -1;
+                    record.Rank = recordJson.Value<int?>(RankKey) ?? -1;
+                    record.Label = recordJson.Value<string>(LabelKey) ?? StringTable.GetString0();
+                    record.Content = recordJson.Value<string>(ContentKey) ?? StringTable.GetString0();
+                    record.Duration = recordJson.Value<int?>(DurationKey) ?? -1;
+                    record.Bonus = recordJson.Value<int?>(BonusKey) ?? 0;
+                    record.Remark = recordJson.Value<string>(RemarkKey) ?? StringTable.GetString0();
                     // The ratio is read as double?, as in GetRecordsAsync, so a fractional value
                     // is carried through.
-                    record.dp = recordJson.Value<double?>(RatioKey) ?? 0;
-                    record.dq = recordJson.Value<string>(DataKey) ?? StringTable.GetString0();
+                    record.Ratio = recordJson.Value<double?>(RatioKey) ?? 0;
+                    record.Data = recordJson.Value<string>(DataKey) ?? StringTable.GetString0();
                     return record;
                 }
             }
@@ -708,9 +708,9 @@ namespace CloudServices
         /// Returns an empty list on a non-zero code, a missing RecordsKey array or an exception.
         /// Items parsed before a failure are kept.
         /// </summary>
-        public async Task<List<f>> GetRecordsAsync()
+        public async Task<List<Record>> GetRecordsAsync()
         {
-            List<f> result = new List<f>();
+            List<Record> result = new List<Record>();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
@@ -729,24 +729,24 @@ namespace CloudServices
                     for (int i = 0; i < j.Count; i++)
                     {
                         JObject jo = (JObject)j[i];
-                        f record = new f();
-                        record.cy = jo.Value<string>(RecordIdKey) ?? StringTable.GetString0();
-                        record.cz = jo.Value<long?>(StartTimeKey) ?? 0L;
-                        record.da = jo.Value<long?>(EndTimeKey) ?? 0L;
-                        record.db = jo.Value<int?>(ResultCodeKey) ?? -1;
-                        record.dc = jo.Value<string>(ResultTextKey) ?? StringTable.GetString0();
-                        record.dd = jo.Value<string>(RecordNameKey) ?? StringTable.GetString0();
-                        record.de = jo.Value<int?>(StepKey) ?? -1;
-                        record.dg = jo.Value<int?>(ScoreKey) ?? 0;
-                        record.dh = jo.Value<int?>(ItemIdKey) ?? -1;
-                        record.di = jo.Value<int?>(RankKey) ?? -1;
-                        record.dk = jo.Value<string>(LabelKey) ?? StringTable.GetString0();
-                        record.dj = jo.Value<string>(ContentKey) ?? StringTable.GetString0();
-                        record.dl = jo.Value<int?>(DurationKey) ?? -1;
-                        record.dm = jo.Value<int?>(BonusKey) ?? 0;
-                        record.dn = jo.Value<string>(RemarkKey) ?? StringTable.GetString0();
-                        record.dp = jo.Value<double?>(RatioKey) ?? 0;
-                        record.dq = jo.Value<string>(DataKey) ?? StringTable.GetString0();
+                        Record record = new Record();
+                        record.RecordId = jo.Value<string>(RecordIdKey) ?? StringTable.GetString0();
+                        record.StartTime = jo.Value<long?>(StartTimeKey) ?? 0L;
+                        record.EndTime = jo.Value<long?>(EndTimeKey) ?? 0L;
+                        record.ResultCode = jo.Value<int?>(ResultCodeKey) ?? -1;
+                        record.ResultText = jo.Value<string>(ResultTextKey) ?? StringTable.GetString0();
+                        record.RecordName = jo.Value<string>(RecordNameKey) ?? StringTable.GetString0();
+                        record.Step = jo.Value<int?>(StepKey) ?? -1;
+                        record.Score = jo.Value<int?>(ScoreKey) ?? 0;
+                        record.ItemId = jo.Value<int?>(ItemIdKey) ?? -1;
+                        record.Rank = jo.Value<int?>(RankKey) ?? -1;
+                        record.Label = jo.Value<string>(LabelKey) ?? StringTable.GetString0();
+                        record.Content = jo.Value<string>(ContentKey) ?? StringTable.GetString0();
+                        record.Duration = jo.Value<int?>(DurationKey) ?? -1;
+                        record.Bonus = jo.Value<int?>(BonusKey) ?? 0;
+                        record.Remark = jo.Value<string>(RemarkKey) ?? StringTable.GetString0();
+                        record.Ratio = jo.Value<double?>(RatioKey) ?? 0;
+                        record.Data = jo.Value<string>(DataKey) ?? StringTable.GetString0();
                         result.Add(record);
                     }
                     return result;
@@ -762,9 +762,9 @@ namespace CloudServices
         /// Calls the function named by LookupFunctionName. Absent numeric fields read as 0 through
         /// Value&lt;int&gt; and Value&lt;long&gt;.
         /// </summary>
-        public async Task<List<bw>> GetRanksAsync(int group)
+        public async Task<List<RankEntry>> GetRanksAsync(int group)
         {
-            List<bw> result = new List<bw>();
+            List<RankEntry> result = new List<RankEntry>();
             try
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
@@ -783,14 +783,14 @@ namespace CloudServices
                         JObject rankJson = (JObject)j[i];
                         if (rankJson != null)
                         {
-                            bw rank = new bw();
-                            rank.ahj = rankJson.Value<string>(RecordIdKey) ?? StringTable.GetString0();
-                            rank.ahk = rankJson.Value<int>(TypeKey);
-                            rank.ahl = rankJson.Value<int>(GroupKey);
-                            rank.ahm = rankJson.Value<long>(CreatedTimeKey);
-                            rank.ahn = rankJson.Value<long>(UpdatedTimeKey);
-                            rank.aho = rankJson.Value<int>(RankKey);
-                            rank.ahp = rankJson.Value<int>(LevelValueKey);
+                            RankEntry rank = new RankEntry();
+                            rank.RecordId = rankJson.Value<string>(RecordIdKey) ?? StringTable.GetString0();
+                            rank.Type = rankJson.Value<int>(TypeKey);
+                            rank.Group = rankJson.Value<int>(GroupKey);
+                            rank.CreatedTime = rankJson.Value<long>(CreatedTimeKey);
+                            rank.UpdatedTime = rankJson.Value<long>(UpdatedTimeKey);
+                            rank.Rank = rankJson.Value<int>(RankKey);
+                            rank.LevelValue = rankJson.Value<int>(LevelValueKey);
                             result.Add(rank);
                         }
                     }
@@ -804,19 +804,19 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Returns the rank entry with the largest ahn, or null when the list is empty or no time
+        /// Returns the rank entry with the largest UpdatedTime, or null when the list is empty or no time
         /// is positive. GetRanksAsync already returns an empty list on failure.
         /// </summary>
-        public async Task<bw> GetBestRecordAsync(int group)
+        public async Task<RankEntry> GetBestRecordAsync(int group)
         {
             try
             {
-                List<bw> toplamliste = await GetRanksAsync(group);
+                List<RankEntry> toplamliste = await GetRanksAsync(group);
                 int maxslot = -1;
                 long lasttimeslot = 0;
                 for (int i = 0; i < toplamliste.Count; i++)
                 {
-                    long ct = toplamliste[i].ahn;
+                    long ct = toplamliste[i].UpdatedTime;
                     // The comparison is strict and starts from 0. On a tie the earliest index
                     // wins, and entries whose time is 0 or negative are never chosen. Example:
                     // times [5, 9, 9, 3] select index 1.
@@ -842,9 +842,9 @@ namespace CloudServices
         /// A null parentId selects categories whose parent is null. A non-null id first loads the
         /// parent object, because the pointer match needs a ParseObject.
         /// </summary>
-        public async Task<List<ci>> GetCategoriesAsync(string parentId)
+        public async Task<List<Category>> GetCategoriesAsync(string parentId)
         {
-            List<ci> result = new List<ci>();
+            List<Category> result = new List<Category>();
             try
             {
                 ParseQuery<ParseObject> query = ParseClient.Instance.GetQuery(CategoryClassName);
@@ -865,12 +865,12 @@ namespace CloudServices
                 IEnumerable<ParseObject> objects = await query.FindAsync();
                 foreach (ParseObject obj in objects)
                 {
-                    ci category = new ci();
-                    category.ajg = obj.ObjectId;
-                    category.aji = obj.Get<string>(DetailKey);
-                    category.ajh = obj.Get<string>(TitleKey);
+                    Category category = new Category();
+                    category.ObjectId = obj.ObjectId;
+                    category.Detail = obj.Get<string>(DetailKey);
+                    category.Title = obj.Get<string>(TitleKey);
                     // The parent id is copied from the argument, not read from the row.
-                    category.ajj = parentId;
+                    category.ParentId = parentId;
                     result.Add(category);
                 }
             }
@@ -881,12 +881,12 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Same lookup as GetCategoriesAsync against the preset category class. akb is copied from
-        /// parentId, as ajj is there.
+        /// Same lookup as GetCategoriesAsync against the preset category class. ParentId is copied from
+        /// parentId, as ParentId is there.
         /// </summary>
-        public async Task<List<ck>> GetPresetCategoriesAsync(string parentId)
+        public async Task<List<PresetCategory>> GetPresetCategoriesAsync(string parentId)
         {
-            List<ck> result = new List<ck>();
+            List<PresetCategory> result = new List<PresetCategory>();
             try
             {
                 ParseQuery<ParseObject> query = ParseClient.Instance.GetQuery(PresetCategoryClassName);
@@ -903,11 +903,11 @@ namespace CloudServices
                 IEnumerable<ParseObject> objects = await query.FindAsync();
                 foreach (ParseObject obj in objects)
                 {
-                    ck category = new ck();
-                    category.ajy = obj.ObjectId;
-                    category.aka = obj.Get<string>(DetailKey);
-                    category.ajz = obj.Get<string>(TitleKey);
-                    category.akb = parentId;
+                    PresetCategory category = new PresetCategory();
+                    category.ObjectId = obj.ObjectId;
+                    category.Detail = obj.Get<string>(DetailKey);
+                    category.Title = obj.Get<string>(TitleKey);
+                    category.ParentId = parentId;
                     result.Add(category);
                 }
             }
@@ -921,9 +921,9 @@ namespace CloudServices
         /// A null categoryId returns an empty list without any network call. An unknown id makes
         /// GetAsync throw, which also yields an empty list.
         /// </summary>
-        public async Task<List<ch>> GetCategoryRecordsAsync(string categoryId)
+        public async Task<List<CategoryRecord>> GetCategoryRecordsAsync(string categoryId)
         {
-            List<ch> result = new List<ch>();
+            List<CategoryRecord> result = new List<CategoryRecord>();
             if (categoryId == null)
             {
                 return result;
@@ -940,20 +940,20 @@ namespace CloudServices
                 IEnumerable<ParseObject> objects = await query.FindAsync();
                 foreach (ParseObject obj in objects)
                 {
-                    ch record = new ch();
-                    record.ait = obj.ObjectId;
-                    record.aiv = obj.Get<string>(DetailKey);
-                    record.aiu = obj.Get<string>(TitleKey);
-                    record.aix = obj.Get<int>(IndexKey);
-                    record.aiw = obj.Get<int>(LevelKey);
-                    record.aiy = obj.Get<string>(ValueKey);
-                    record.aiz = obj.Get<string>(UnitKey);
-                    record.aja = obj.Get<double>(AmountKey);
-                    record.ajb = obj.Get<string>(ImageKey);
-                    record.ajc = obj.Get<string>(IconKey);
-                    record.ajd = categoryId;
-                    record.aje = obj.Get<string>(TagKey);
-                    record.ajf = obj.Get<string>(DescriptionKey);
+                    CategoryRecord record = new CategoryRecord();
+                    record.ObjectId = obj.ObjectId;
+                    record.Detail = obj.Get<string>(DetailKey);
+                    record.Title = obj.Get<string>(TitleKey);
+                    record.Index = obj.Get<int>(IndexKey);
+                    record.Level = obj.Get<int>(LevelKey);
+                    record.Value = obj.Get<string>(ValueKey);
+                    record.Unit = obj.Get<string>(UnitKey);
+                    record.Amount = obj.Get<double>(AmountKey);
+                    record.Image = obj.Get<string>(ImageKey);
+                    record.Icon = obj.Get<string>(IconKey);
+                    record.CategoryId = categoryId;
+                    record.Tag = obj.Get<string>(TagKey);
+                    record.Description = obj.Get<string>(DescriptionKey);
                     result.Add(record);
                 }
             }
@@ -967,9 +967,9 @@ namespace CloudServices
         /// Mirrors GetCategoryRecordsAsync but resolves the category in the preset category class,
         /// with the same 200-row cap.
         /// </summary>
-        public async Task<List<cj>> GetPresetsAsync(string categoryId)
+        public async Task<List<Preset>> GetPresetsAsync(string categoryId)
         {
-            List<cj> result = new List<cj>();
+            List<Preset> result = new List<Preset>();
             if (categoryId == null)
             {
                 return result;
@@ -984,20 +984,20 @@ namespace CloudServices
                 IEnumerable<ParseObject> objects = await query.FindAsync();
                 foreach (ParseObject obj in objects)
                 {
-                    cj preset = new cj();
-                    preset.ajl = obj.ObjectId;
-                    preset.ajn = obj.Get<string>(DetailKey);
-                    preset.ajm = obj.Get<string>(TitleKey);
-                    preset.ajp = obj.Get<int>(IndexKey);
-                    preset.ajo = obj.Get<int>(LevelKey);
-                    preset.ajq = obj.Get<string>(ValueKey);
-                    preset.ajr = obj.Get<string>(UnitKey);
-                    preset.ajs = obj.Get<double>(AmountKey);
-                    preset.ajt = obj.Get<string>(ImageKey);
-                    preset.aju = obj.Get<string>(IconKey);
-                    preset.ajv = categoryId;
-                    preset.ajw = obj.Get<string>(TagKey);
-                    preset.ajx = obj.Get<string>(DescriptionKey);
+                    Preset preset = new Preset();
+                    preset.ObjectId = obj.ObjectId;
+                    preset.Detail = obj.Get<string>(DetailKey);
+                    preset.Title = obj.Get<string>(TitleKey);
+                    preset.Index = obj.Get<int>(IndexKey);
+                    preset.Level = obj.Get<int>(LevelKey);
+                    preset.Value = obj.Get<string>(ValueKey);
+                    preset.Unit = obj.Get<string>(UnitKey);
+                    preset.Amount = obj.Get<double>(AmountKey);
+                    preset.Image = obj.Get<string>(ImageKey);
+                    preset.Icon = obj.Get<string>(IconKey);
+                    preset.CategoryId = categoryId;
+                    preset.Tag = obj.Get<string>(TagKey);
+                    preset.Description = obj.Get<string>(DescriptionKey);
                     result.Add(preset);
                 }
             }
@@ -1066,21 +1066,21 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Without a current user, the returned i keeps its constructed defaults. A missing user
+        /// Without a current user, the returned UserProfile keeps its constructed defaults. A missing user
         /// column makes Get throw, leaving the later fields unset.
         /// </summary>
-        public i GetCurrentUserProfile()
+        public UserProfile GetCurrentUserProfile()
         {
-            i r = new i();
+            UserProfile r = new UserProfile();
             try
             {
                 if (ParseClient.Instance.GetCurrentUser() != null)
                 {
                     var user = ParseClient.Instance.GetCurrentUser();
-                    r.dw = user.Username;
-                    r.dx = user.Get<string>(UserFirstNameKey);
-                    r.dy = user.Get<string>(UserLastNameKey);
-                    r.dz = user.Get<string>(UserEmailKey);
+                    r.UserName = user.Username;
+                    r.UserFirstName = user.Get<string>(UserFirstNameKey);
+                    r.UserLastName = user.Get<string>(UserLastNameKey);
+                    r.UserEmail = user.Get<string>(UserEmailKey);
                 }
             }
             catch (Exception ex)

@@ -189,21 +189,21 @@ namespace CloudServices.Tests
         [Fact]
         public async Task RecordsRanksAndTheLatestRank()
         {
-            Assert.Equal(1.5, (await host.GetRecordsAsync())[0].dp);
-            Assert.Equal(1.5, (await host.GetPresetRecordAsync("r1")).dp);
-            Assert.Equal(new[] { "a", "b" }, (await host.GetRanksAsync(1)).Select(rank => rank.ahj));
-            Assert.Equal("b", (await host.GetBestRecordAsync(1)).ahj);
+            Assert.Equal(1.5, (await host.GetRecordsAsync())[0].Ratio);
+            Assert.Equal(1.5, (await host.GetPresetRecordAsync("r1")).Ratio);
+            Assert.Equal(new[] { "a", "b" }, (await host.GetRanksAsync(1)).Select(rank => rank.RecordId));
+            Assert.Equal("b", (await host.GetBestRecordAsync(1)).RecordId);
         }
 
         [Fact]
         public async Task CategoriesAndPresetsWithTheirChildren()
         {
-            ci child = (await host.GetCategoriesAsync((await host.GetCategoriesAsync(null)).Single().ajg)).Single();
-            Assert.Equal(("c2", "c1"), (child.ajg, child.ajj));
-            Assert.Equal("cr1", (await host.GetCategoryRecordsAsync("c1")).Single().ait);
-            ck presetChild = (await host.GetPresetCategoriesAsync((await host.GetPresetCategoriesAsync(null)).Single().ajy)).Single();
-            Assert.Equal(("p2", "p1"), (presetChild.ajy, presetChild.akb));
-            Assert.Equal(new[] { "pr1", "pr2" }, (await host.GetPresetsAsync("p1")).Select(preset => preset.ajl));
+            Category child = (await host.GetCategoriesAsync((await host.GetCategoriesAsync(null)).Single().ObjectId)).Single();
+            Assert.Equal(("c2", "c1"), (child.ObjectId, child.ParentId));
+            Assert.Equal("cr1", (await host.GetCategoryRecordsAsync("c1")).Single().ObjectId);
+            PresetCategory presetChild = (await host.GetPresetCategoriesAsync((await host.GetPresetCategoriesAsync(null)).Single().ObjectId)).Single();
+            Assert.Equal(("p2", "p1"), (presetChild.ObjectId, presetChild.ParentId));
+            Assert.Equal(new[] { "pr1", "pr2" }, (await host.GetPresetsAsync("p1")).Select(preset => preset.ObjectId));
         }
 
         [Fact]
@@ -213,7 +213,7 @@ namespace CloudServices.Tests
             Assert.True(await host.LogInAsync("ann", "pw"));
             string session = host.GetCurrentSessionToken();
             Assert.True(await host.BecomeUserAsync(session));
-            Assert.Equal(("ann", "Lee"), (host.GetCurrentUsername(), host.GetCurrentUserProfile().dy));
+            Assert.Equal(("ann", "Lee"), (host.GetCurrentUsername(), host.GetCurrentUserProfile().UserLastName));
             Assert.True(await host.LogOutAsync());
             Assert.False(host.IsUserLoggedIn());
             Assert.False(await host.BecomeUserAsync(session));
@@ -222,8 +222,8 @@ namespace CloudServices.Tests
         [Fact]
         public async Task AbsentFieldsTakeTheirDefaults()
         {
-            f record = (await host.GetRecordsAsync())[1];
-            Assert.Equal((-1, -1, 0, 0.0, ""), (record.db, record.de, record.dg, record.dp, record.dc));
+            Record record = (await host.GetRecordsAsync())[1];
+            Assert.Equal((-1, -1, 0, 0.0, ""), (record.ResultCode, record.Step, record.Score, record.Ratio, record.ResultText));
             ReportStatus status = await host.GetStatusAsync("unknown");
             Assert.Equal((-1, 0, 1), (status.Rank, status.Score, status.Multiplier));
             Assert.NotEqual(0, status.ResultCode);
