@@ -184,8 +184,8 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Never throws once the parameters are built. Any failure comes back as ResultCode = -1 with the
-        /// exception message in ResultText.
+        /// Never throws once the parameters are built. Any failure comes back as ResultCode = -1
+        /// with the exception message in ResultText.
         /// </summary>
         public async Task<LinkAccountResult> LinkAccountAsync(LinkAccountRequest request, bool isPrimary)
         {
@@ -631,8 +631,8 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Always returns a SessionMessage. On an exception only ResultText is set, to the exception message. ResultCode is not
-        /// assigned on that path.
+        /// Always returns a SessionMessage. On an exception only ResultText is set, to the
+        /// exception message. ResultCode is not assigned on that path.
         /// </summary>
         public async Task<SessionMessage> GetMessageAsync(string sessionToken)
         {
@@ -804,8 +804,8 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Returns the rank entry with the largest UpdatedTime, or null when the list is empty or no time
-        /// is positive. GetRanksAsync already returns an empty list on failure.
+        /// Returns the rank entry with the largest UpdatedTime, or null when the list is empty or
+        /// no time is positive. GetRanksAsync already returns an empty list on failure.
         /// </summary>
         public async Task<RankEntry> GetBestRecordAsync(int group)
         {
@@ -881,8 +881,8 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Same lookup as GetCategoriesAsync against the preset category class. ParentId is copied from
-        /// parentId, as ParentId is there.
+        /// Same lookup as GetCategoriesAsync against the preset category class. ParentId is copied
+        /// from parentId, as ParentId is there.
         /// </summary>
         public async Task<List<PresetCategory>> GetPresetCategoriesAsync(string parentId)
         {
@@ -1066,8 +1066,8 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Without a current user, the returned UserProfile keeps its constructed defaults. A missing user
-        /// column makes Get throw, leaving the later fields unset.
+        /// Without a current user, the returned UserProfile keeps its constructed defaults. A
+        /// missing user column makes Get throw, leaving the later fields unset.
         /// </summary>
         public UserProfile GetCurrentUserProfile()
         {
@@ -1142,8 +1142,8 @@ namespace CloudServices
         }
 
         /// <summary>
-        /// Sends the secret as a plain function parameter. On an exception only ResultText is set, to the
-        /// message, and ResultCode is not assigned on that path.
+        /// Sends the secret as a plain function parameter. On an exception only ResultText is set,
+        /// to the message, and ResultCode is not assigned on that path.
         /// </summary>
         public async Task<TokenAnswer> GetTokenAsync(string account, string secret)
         {
